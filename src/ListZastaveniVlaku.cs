@@ -186,7 +186,7 @@ namespace KonvertorProAvv
 					return false;
 				string navrat;
 				//zjišťujeme eqivalenci
-				if(!ZastaveniVlaku.Equals(l1[l2[i].Stanice], l2[i], vlak, idVar1, idVar2, out navrat, i==0, i == l2.Count))
+				if(!ZastaveniVlaku.Equals(l1[l2[i].Stanice], l2[i], vlak, idVar1, idVar2, out navrat, i==0, i == l2.Count - 1))
 					return false;
 			}
 			return true;
@@ -246,6 +246,38 @@ namespace KonvertorProAvv
 				}
 			}
 			return navrat;
+		}
+
+		/// <summary>
+		/// Sloučení všech variant, výsledkem je největší možná nadmnožina. Varianta, jejíž zastavení obsahuje jiná varianta,
+		/// se do ní sloučí a vypustí. Vrací zbylé varianty, sloučení se povedlo, pokud zbyla jediná.
+		/// </summary>
+		/// <param name="listy">Listy zastavení jednotlivých variant</param>
+		/// <param name="vlak">Vlak, ke kterému varianty patří</param>
+		/// <param name="logInfo">Popis, která varianta byla sloučena do které, nebo proč sloučení není možné</param>
+		/// <returns>Varianty, které po sloučení zbyly</returns>
+		public static List<ListZastaveniVlaku> SlouceniVariant(List<ListZastaveniVlaku> listy, Vlak vlak, out string logInfo)
+		{
+			List<ListZastaveniVlaku> zbyle = new List<ListZastaveniVlaku>(listy);
+			logInfo = string.Empty;
+			for (int i = 0; i < zbyle.Count; i++)
+			{
+				for (int j = 0; j < zbyle.Count; j++)
+				{
+					if (i != j && JeNadmnozinou(zbyle[j], zbyle[i], vlak, zbyle[j].Id, zbyle[i].Id))
+					{
+						logInfo += "Varianta " + zbyle[i].Id + " sloučena do varianty " + zbyle[j].Id + "\n";
+						zbyle.RemoveAt(i);
+						i = -1;
+						break;
+					}
+				}
+			}
+			if (zbyle.Count > 1)
+			{
+				logInfo += "Sloučení není možné, žádná z variant " + string.Join(", ", zbyle.Select(l => l.Id)) + " neobsahuje jinou\n";
+			}
+			return zbyle;
 		}
 
 		/// <summary>

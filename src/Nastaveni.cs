@@ -66,7 +66,7 @@ namespace KonvertorProAvv
             this.sestavovacSPustitPreklad = false;
             this.vyberVlakuProVsechny = false;
             this.vybranaPolozkaComboTypValidace = 0;
-            this.velikostOkna = new Size(255, 360);
+            this.velikostOkna = new Size(430, 570);
             this.naCelouObrazovku = false;
             this.typValidace = ValidationType.None;
             this.idSkupinyVlaku = string.Empty;

@@ -1309,7 +1309,7 @@ namespace KonvertorProAvv
 
          if (index == NENALEZENO) return false;
 
-        if ( smer == SmerTrasy.ve)
+        if ( smer == SmerTrasy.po)
             return lPresneDodrzeniCasuVe[index] != null && (bool)lPresneDodrzeniCasuVe[index];
 
          else if (smer == SmerTrasy.proti)
@@ -1335,7 +1335,7 @@ namespace KonvertorProAvv
 
          if (index == NENALEZENO) return false;
 
-         if (smer == SmerTrasy.ve)
+         if (smer == SmerTrasy.po)
             return lZastaveniCelemVe[index] != null && (bool)lZastaveniCelemVe[index];
 
          else if (smer == SmerTrasy.proti)
@@ -1369,7 +1369,7 @@ namespace KonvertorProAvv
             return false;
          }
 
-         if (smer == SmerTrasy.ve)
+         if (smer == SmerTrasy.po)
          {
             if (lP2Ve[index] != null) p2 = (int)lP2Ve[index];
             if (lP1Ve[index] != null) p1 = (int)lP1Ve[index];
@@ -1411,7 +1411,7 @@ namespace KonvertorProAvv
             return false;
          }
 
-         if (smer == SmerTrasy.ve)
+         if (smer == SmerTrasy.po)
          {
             if (lDoPrimaVjezdVe[index] != null) vjezdDoRovna = (bool)lDoPrimaVjezdVe[index];
             if (lDoPrimaOdjezdVe[index] != null) odjezdDoRovna = (bool)lDoPrimaOdjezdVe[index];

@@ -294,6 +294,14 @@ namespace KonvertorProAvv
 		}
 
 		/// <summary>
+		/// Vrací enumerátor položek řádku v pořadí dle trasy.
+		/// </summary>
+		public System.Collections.IEnumerator GetEnumerator()
+		{
+			return listPolozek.GetEnumerator();
+		}
+
+		/// <summary>
 		/// Počet položek v jednom řádku.
 		/// </summary>
 		public int Count

@@ -1052,7 +1052,7 @@ namespace KonvertorProAvv
 			DataHolder dh = DataHolder.Instance;
 			Logovani log = Logovani.Instance;
 			ListTras trasy = dh.ListTras;
-			ListHran hrany = dh.ListHran;
+			ListSpojeniTras hrany = dh.ListHran;
 			ListVlaku vlaky = dh.ListVlaku;
 
 			if(Nastaveni.Instance.ZobrazovatSouborVlaku) richTextBoxSouborVlaky.Text = dataVstup.TextSouboruVlaku;
@@ -1086,7 +1086,7 @@ namespace KonvertorProAvv
 			DataHolder dh = DataHolder.Instance;
 			Logovani log = Logovani.Instance;
 			ListTras trasy = dh.ListTras;
-			ListHran hrany = dh.ListHran;
+			ListSpojeniTras hrany = dh.ListHran;
 			ListVlaku vlaky = dh.ListVlaku;
 
 			
