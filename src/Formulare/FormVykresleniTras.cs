@@ -62,7 +62,8 @@ namespace KonvertorProAvv
 					g.DrawString(trasa.ListStanic[j].ToString(), Font, Brushes.Black, new RectangleF(x - 10, yCary + 8, ROZESTUP_STANIC - 5, 30));
 					if (bod != null)
 					{
-						g.DrawString("vstupní bod " + bod.VeSmeru + " / " + bod.VProtismeru, Font, Brushes.Red, x - 10, yCary - 22);
+						string body = (bod.IsVstupBodemVeSmeru() ? "→" + bod.VeSmeru + " " : "") + (bod.IsVstupBodemVPRotismeru() ? "←" + bod.VProtismeru : "");
+						g.DrawString("vstupní bod " + body, Font, Brushes.Red, x - 10, yCary - 22);
 					}
 				}
 			}
