@@ -24,5 +24,62 @@ namespace KonvertorProAvv.Tests
 			Assert.Contains("Jr5101:       BAZE 06:02", zdroj);
 			Assert.Contains("Tr5103:", zdroj);
 		}
+	
+		private static MainForm OknoSVybranymiVlaky()
+		{
+			Pomocnik.NoveProstredi();
+			MainForm okno = Pomocnik.HlavniOkno();
+			using (new Dialogy().Stiskni("FormVyberCasPlatnost", "buttonOk").Stiskni("FormVyberSkupinuVlaku", "buttonOk")
+				.Stiskni("FormVyberVarianty", "buttonPouzitVariantu"))
+			{
+				Pomocnik.Klik(okno, "MenuItemNacistSouboryClick");
+			}
+			UserControlVyberVlaku vyber = Pomocnik.Prvek<UserControlVyberVlaku>(okno, "userControlVyberVlaku1");
+			Pomocnik.Prvek<CheckBox>(vyber, "checkBox1").Checked = true;
+			Pomocnik.Klik(vyber, "CheckBox1Click");
+			return okno;
+		}
+
+		[Fact]
+		public void Proved_VysledekVZalozce_OtevritVysledekUkazeZdroj()
+		{
+			MainForm okno = OknoSVybranymiVlaky();
+			Pomocnik.Klik(okno, "ButtonSestavClick");
+			Assert.Contains("Jr5103:", Pomocnik.Prvek<RichTextBox>(okno, "richTextBoxVysledek").Text);
+
+			Pomocnik.Vyvolej(okno, "UserControlInfo1ClickOtevrit", okno, System.EventArgs.Empty);
+			FormZobrazeniVysledku vysledky = Pomocnik.Prvek<FormZobrazeniVysledku>(okno, "formVysledky");
+			Assert.True(vysledky.Visible);
+			Assert.Equal(DataHolder.Instance.StrZdrojak, Pomocnik.Ovladac<RichTextBox>(vysledky, "richTextBoxZdrojak").Text);
+			okno.Dispose();
+		}
+
+		[Fact]
+		public void Proved_JenEtcs_ZadnyVlakSeNesestavi_ChybovyDialogPokracujeIgnorujeNeboUkonci()
+		{
+			MainForm okno = OknoSVybranymiVlaky();
+			UserControlNastaveniSestavovace nastaveni = Pomocnik.Prvek<UserControlNastaveniSestavovace>(okno, "userControlNastaveniSestavovace");
+			nastaveni.CheckedMib = false;
+			nastaveni.CheckedGib = false;
+			nastaveni.CheckedEtcs = true;
+			using (Dialogy dialogy = new Dialogy().Stiskni("FormChybaSestaveniVlaku", "buttonOk").Stiskni("FormChybaSestaveniVlaku", "buttonIgnorovat"))
+			{
+				Pomocnik.Klik(okno, "ButtonSestavClick");
+				Assert.Equal(2, dialogy.Otevrene.Count(d => d == "FormChybaSestaveniVlaku"));
+			}
+			string log = Logovani.Instance.ToString();
+			Assert.Contains("Uživatel ignoroval chybu sestavení vlaku:", log);
+			Assert.Contains("Vlak se nesestavil, při předchozí chybě si uživatel přál ignorovat chyby", log);
+			Assert.Contains("Nesestaven jízdní řád ani pro jeden vlak", log);
+			Assert.Equal(string.Empty, Pomocnik.Prvek<RichTextBox>(okno, "richTextBoxVysledek").Text);
+
+			using (Dialogy dialogy = new Dialogy().Stiskni("FormChybaSestaveniVlaku", "buttonStorno"))
+			{
+				Pomocnik.Klik(okno, "ButtonSestavClick");
+				Assert.Single(dialogy.Otevrene);
+			}
+			Assert.Contains("Operace ukončena uživatelem u vlaku:", Logovani.Instance.ToString());
+			okno.Dispose();
+		}
 	}
 }

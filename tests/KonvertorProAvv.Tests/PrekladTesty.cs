@@ -1,0 +1,66 @@
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using Xunit;
+
+namespace KonvertorProAvv.Tests
+{
+	public class PrekladTesty
+	{
+		private static string SestavPriklad()
+		{
+			Assert.Equal(DialogResult.OK, Pomocnik.NactiPriklad());
+			ListVlaku vlaky = DataHolder.Instance.ListVlaku;
+			List<Vlak> sestavene = new List<Vlak>();
+			for (int i = 0; i < vlaky.Count; i++)
+			{
+				if (vlaky[i].SestavRad(true, true, false))
+					sestavene.Add(vlaky[i]);
+			}
+			return FormatterForAvv.GetCelyVyslednySoubor(sestavene, true);
+		}
+
+		[Fact]
+		public void UlozeniPopu_ZapsanyTextSePrectaStejny_DosJmena()
+		{
+			string dir = Pomocnik.NoveProstredi();
+			string zdroj = SestavPriklad();
+			string pop = Path.Combine(dir, "rad.pop");
+			DataReaderWritter.WriteAsString(pop, zdroj);
+			Assert.Equal(zdroj, DataReaderWritter.ReadAsString(pop));
+
+			Assert.True(DataReaderWritter.PlatnaDosCesta("/tmp/avv/rad.pop"));
+			Assert.True(DataReaderWritter.PlatnaDosCesta("/tmp/avv12345/rad12345.pop"));
+			Assert.False(DataReaderWritter.PlatnaDosCesta("/tmp/avv/rad123456.pop"));
+			Assert.False(DataReaderWritter.PlatnaDosCesta("/tmp/avv/rad.popx"));
+			Assert.False(DataReaderWritter.PlatnaDosCesta("/tmp/avv123456/rad.pop"));
+		}
+
+		[Fact]
+		public void Preklad_ZastupnyPrekladacVytvoriBinAListing_DlouheJmenoSeOdmitne()
+		{
+			string dir = Pomocnik.NoveProstredi();
+			MainForm okno = Pomocnik.HlavniOkno();
+			string pop = Path.Combine(dir, "rad.pop");
+			DataReaderWritter.WriteAsString(pop, SestavPriklad());
+
+			Assert.True((bool)Pomocnik.Vyvolej(okno, "PrekladDoBinaru", pop, Path.Combine(dir, "Vysl.bin")));
+			DataHolder dh = DataHolder.Instance;
+			Assert.Equal(Path.Combine(dir, "vysl.bin"), dh.CestaBinarka);
+			Assert.Equal(Path.Combine(dir, "vysl.lst"), dh.CestaListing);
+			Assert.Equal(File.ReadAllText(pop), File.ReadAllText(dh.CestaBinarka));
+			Assert.Contains("    1  Obsah:", File.ReadAllText(dh.CestaListing));
+
+			string dlouhy = Path.Combine(dir, "dlouhyrad.pop");
+			File.Copy(pop, dlouhy);
+			using (Dialogy dialogy = new Dialogy())
+			{
+				Assert.False((bool)Pomocnik.Vyvolej(okno, "PrekladDoBinaru", dlouhy, Path.Combine(dir, "druhy.bin")));
+				Assert.Contains("Zdrojový soubor nemá platné jméno, nebo cestu", dialogy.Zpravy);
+			}
+			Assert.False(File.Exists(Path.Combine(dir, "druhy.bin")));
+			okno.Dispose();
+		}
+	}
+}
