@@ -68,11 +68,24 @@ namespace KonvertorProAvv.Tests
 		{
 			DataReaderWritter cteni = DataReaderWritter.Instance;
 			cteni.ReadTrasyAHrany(Priklad("trasy.xml"), Priklad("trasy.xsd"));
-			using (new Dialogy().Stiskni("FormVyberCasPlatnost", "buttonOk").Stiskni("FormVyberSkupinuVlaku", "buttonOk")
-				.Stiskni("FormVyberVarianty", "buttonPouzitVariantu"))
+			using (Dialogy.VyberRadASkupinu().Stiskni("FormVyberVarianty", "buttonPouzitVariantu"))
 			{
 				return cteni.ReadZnovuVlaky(Priklad("vlaky.xml"), string.Empty, System.Xml.ValidationType.None);
 			}
+		}
+
+		/// <summary>Načte příklad, sestaví jízdní řády všech vlaků (MIB a GIB) a vrátí zdrojový soubor pro AVV.</summary>
+		public static string SestavPriklad()
+		{
+			Assert.Equal(DialogResult.OK, NactiPriklad());
+			ListVlaku vlaky = DataHolder.Instance.ListVlaku;
+			List<Vlak> sestavene = new List<Vlak>();
+			for (int i = 0; i < vlaky.Count; i++)
+			{
+				Assert.True(vlaky[i].SestavRad(true, true, false), vlaky[i].ToString());
+				sestavene.Add(vlaky[i]);
+			}
+			return FormatterForAvv.GetCelyVyslednySoubor(sestavene, true);
 		}
 
 		/// <summary>Zavolá neveřejnou metodu objektu (obsluhu události formuláře).</summary>
@@ -149,6 +162,12 @@ namespace KonvertorProAvv.Tests
 		public Dialogy Stiskni(string typ, string tlacitko)
 		{
 			return Odpovez(typ, f => Pomocnik.Stiskni(f, tlacitko));
+		}
+
+		/// <summary>Odpovědi, které vyberou jediný jízdní řád a skupinu vlaků příkladu.</summary>
+		public static Dialogy VyberRadASkupinu()
+		{
+			return new Dialogy().Stiskni("FormVyberCasPlatnost", "buttonOk").Stiskni("FormVyberSkupinuVlaku", "buttonOk");
 		}
 
 		private void Tick(object sender, EventArgs e)

@@ -1,6 +1,4 @@
-using System.Collections.Generic;
 using System.IO;
-using System.Linq;
 using System.Windows.Forms;
 using Xunit;
 
@@ -8,24 +6,11 @@ namespace KonvertorProAvv.Tests
 {
 	public class PrekladTesty
 	{
-		private static string SestavPriklad()
-		{
-			Assert.Equal(DialogResult.OK, Pomocnik.NactiPriklad());
-			ListVlaku vlaky = DataHolder.Instance.ListVlaku;
-			List<Vlak> sestavene = new List<Vlak>();
-			for (int i = 0; i < vlaky.Count; i++)
-			{
-				if (vlaky[i].SestavRad(true, true, false))
-					sestavene.Add(vlaky[i]);
-			}
-			return FormatterForAvv.GetCelyVyslednySoubor(sestavene, true);
-		}
-
 		[Fact]
 		public void UlozeniPopu_ZapsanyTextSePrectaStejny_DosJmena()
 		{
 			string dir = Pomocnik.NoveProstredi();
-			string zdroj = SestavPriklad();
+			string zdroj = Pomocnik.SestavPriklad();
 			string pop = Path.Combine(dir, "rad.pop");
 			DataReaderWritter.WriteAsString(pop, zdroj);
 			Assert.Equal(zdroj, DataReaderWritter.ReadAsString(pop));
@@ -43,7 +28,7 @@ namespace KonvertorProAvv.Tests
 			string dir = Pomocnik.NoveProstredi();
 			MainForm okno = Pomocnik.HlavniOkno();
 			string pop = Path.Combine(dir, "rad.pop");
-			DataReaderWritter.WriteAsString(pop, SestavPriklad());
+			DataReaderWritter.WriteAsString(pop, Pomocnik.SestavPriklad());
 
 			Assert.True((bool)Pomocnik.Vyvolej(okno, "PrekladDoBinaru", pop, Path.Combine(dir, "Vysl.bin")));
 			DataHolder dh = DataHolder.Instance;

@@ -28,11 +28,6 @@ namespace KonvertorProAvv.Tests
   </train>
 </timetable>";
 
-		private static Dialogy VyberRadASkupinu()
-		{
-			return new Dialogy().Stiskni("FormVyberCasPlatnost", "buttonOk").Stiskni("FormVyberSkupinuVlaku", "buttonOk");
-		}
-
 		private static DialogResult NactiVlaky(string cesta)
 		{
 			return DataReaderWritter.Instance.ReadZnovuVlaky(cesta, string.Empty, ValidationType.None);
@@ -74,7 +69,7 @@ namespace KonvertorProAvv.Tests
 		{
 			Pomocnik.NoveProstredi();
 			string chyba = null;
-			using (VyberRadASkupinu().Odpovez("FormVyberVarianty", f =>
+			using (Dialogy.VyberRadASkupinu().Odpovez("FormVyberVarianty", f =>
 			{
 				Pomocnik.Ovladac<TextBox>(f, "textBoxPricteni").Text = "0 0";
 				Pomocnik.Stiskni(f, "buttonNoveVlaky");
@@ -99,7 +94,7 @@ namespace KonvertorProAvv.Tests
 		{
 			Pomocnik.NoveProstredi();
 			string info = null;
-			using (VyberRadASkupinu().Odpovez("FormVyberVarianty", f =>
+			using (Dialogy.VyberRadASkupinu().Odpovez("FormVyberVarianty", f =>
 			{
 				Pomocnik.Stiskni(f, "buttonSloucit");
 				info = Pomocnik.Ovladac<Label>(f, "labelInfo").Text;
@@ -117,7 +112,7 @@ namespace KonvertorProAvv.Tests
 			string dir = Pomocnik.NoveProstredi();
 			string soubor = Path.Combine(dir, "vlaky.xml");
 			File.WriteAllText(soubor, SLUCITELNE);
-			using (VyberRadASkupinu().Odpovez("FormVyberVarianty", f =>
+			using (Dialogy.VyberRadASkupinu().Odpovez("FormVyberVarianty", f =>
 			{
 				Pomocnik.Ovladac<CheckBox>(f, "checkBoxSlucovatAutomaticky").Checked = true;
 				Pomocnik.Stiskni(f, "buttonSloucit");
@@ -129,7 +124,7 @@ namespace KonvertorProAvv.Tests
 			Assert.Equal("1", DataHolder.Instance.ListVlaku[0].ListZastaveni.Id);
 
 			DataHolder.Instance.ClearPredNactenimVlaku();
-			using (Dialogy dialogy = VyberRadASkupinu())
+			using (Dialogy dialogy = Dialogy.VyberRadASkupinu())
 			{
 				NactiVlaky(soubor);
 				Assert.DoesNotContain("FormVyberVarianty", dialogy.Otevrene);

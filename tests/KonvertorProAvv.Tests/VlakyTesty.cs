@@ -24,8 +24,7 @@ namespace KonvertorProAvv.Tests
 		{
 			Pomocnik.NoveProstredi();
 			MainForm okno = Pomocnik.HlavniOkno();
-			using (new Dialogy().Stiskni("FormVyberCasPlatnost", "buttonOk").Stiskni("FormVyberSkupinuVlaku", "buttonOk")
-				.Odpovez("FormVyberVarianty", f => { Pomocnik.Ovladac<ListBox>(f, "listBoxVarianty").SelectedIndex = 1; Pomocnik.Stiskni(f, "buttonPouzitVariantu"); }))
+			using (Dialogy.VyberRadASkupinu().Odpovez("FormVyberVarianty", f => { Pomocnik.Ovladac<ListBox>(f, "listBoxVarianty").SelectedIndex = 1; Pomocnik.Stiskni(f, "buttonPouzitVariantu"); }))
 			{
 				Pomocnik.Klik(okno, "NacistPouzeSouborVlakuToolStripMenuItemClick");
 			}
@@ -53,8 +52,7 @@ namespace KonvertorProAvv.Tests
 		{
 			Pomocnik.NoveProstredi();
 			MainForm okno = Pomocnik.HlavniOkno();
-			using (new Dialogy().Stiskni("FormVyberCasPlatnost", "buttonOk").Stiskni("FormVyberSkupinuVlaku", "buttonOk")
-				.Stiskni("FormVyberVarianty", "buttonPouzitVariantu"))
+			using (Dialogy.VyberRadASkupinu().Stiskni("FormVyberVarianty", "buttonPouzitVariantu"))
 			{
 				Pomocnik.Klik(okno, "MenuItemNacistSouboryClick");
 			}
@@ -75,16 +73,14 @@ namespace KonvertorProAvv.Tests
 		{
 			Pomocnik.NoveProstredi();
 			MainForm okno = Pomocnik.HlavniOkno();
-			using (new Dialogy().Stiskni("FormVyberCasPlatnost", "buttonOk").Stiskni("FormVyberSkupinuVlaku", "buttonOk")
-				.Stiskni("FormVyberVarianty", "buttonIgnorovat"))
+			using (Dialogy.VyberRadASkupinu().Stiskni("FormVyberVarianty", "buttonIgnorovat"))
 			{
 				Pomocnik.Klik(okno, "NacistPouzeSouborVlakuToolStripMenuItemClick");
 			}
 			Assert.Equal(new[] { 5102, 5103 }, Cisla());
 			Vlak puvodni = Vlak(5102);
 
-			using (new Dialogy().Stiskni("FormVyberCasPlatnost", "buttonOk").Stiskni("FormVyberSkupinuVlaku", "buttonOk")
-				.Stiskni("FormVyberVarianty", "buttonPouzitVariantu"))
+			using (Dialogy.VyberRadASkupinu().Stiskni("FormVyberVarianty", "buttonPouzitVariantu"))
 			{
 				Pomocnik.Klik(okno, "PridatSkupinuVlakuToolStripMenuItemClick");
 			}
@@ -98,8 +94,7 @@ namespace KonvertorProAvv.Tests
 		{
 			Pomocnik.NoveProstredi();
 			MainForm okno = Pomocnik.HlavniOkno();
-			using (new Dialogy().Stiskni("FormVyberCasPlatnost", "buttonOk").Stiskni("FormVyberSkupinuVlaku", "buttonOk")
-				.Stiskni("FormVyberVarianty", "buttonPouzitVariantu"))
+			using (Dialogy.VyberRadASkupinu().Stiskni("FormVyberVarianty", "buttonPouzitVariantu"))
 			{
 				Pomocnik.Klik(okno, "NacistPouzeSouborVlakuToolStripMenuItemClick");
 			}
