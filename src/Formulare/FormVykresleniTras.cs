@@ -47,18 +47,18 @@ namespace KonvertorProAvv
 			string mapy = "MIB: " + trasa.TypNaSZDCmapeMIB + "   GIB: " + trasa.TypNaSZDCmapeGIB + "   ETCS: " + trasa.TypNaSZDCmapeETCS;
 			Color barva = trasa.IsMIB ? Color.Blue : trasa.IsGIB ? Color.Green : trasa.IsETCS ? Color.DarkOrange : Color.Gray;
 
-			g.DrawString(trasa.ToString().Replace("\n", "   "), Font, Brushes.Black, OKRAJ, y);
-			g.DrawString(mapy + "   Body na mapě SŽDC: " + trasa.BodyNaSZDCmape, Font, new SolidBrush(barva), OKRAJ, y + 16);
-
 			int yCary = y + 55;
+			using (SolidBrush stetec = new SolidBrush(barva))
 			using (Pen pero = new Pen(barva, 3))
 			{
-				g.DrawLine(pero, OKRAJ, yCary, OKRAJ + Math.Max(0, trasa.Count - 1) * ROZESTUP_STANIC, yCary);
+				g.DrawString(trasa.ToString().Replace("\n", "   "), Font, Brushes.Black, OKRAJ, y);
+				g.DrawString(mapy + "   Body na mapě SŽDC: " + trasa.BodyNaSZDCmape, Font, stetec, OKRAJ, y + 16);
+				g.DrawLine(pero, OKRAJ, yCary, OKRAJ + (trasa.Count - 1) * ROZESTUP_STANIC, yCary);
 				for (int j = 0; j < trasa.Count; j++)
 				{
 					int x = OKRAJ + j * ROZESTUP_STANIC;
 					VstupniBod bod = trasa.ListVstupBodu[j];
-					g.FillEllipse(bod != null ? Brushes.Red : new SolidBrush(barva), x - 5, yCary - 5, 10, 10);
+					g.FillEllipse(bod != null ? Brushes.Red : stetec, x - 5, yCary - 5, 10, 10);
 					g.DrawString(trasa.ListStanic[j].ToString(), Font, Brushes.Black, new RectangleF(x - 10, yCary + 8, ROZESTUP_STANIC - 5, 30));
 					if (bod != null)
 					{
