@@ -42,13 +42,13 @@ namespace KonvertorProAvv
 		{
 			dR = DialogResult.OK;
 			pocetZprav = (int)numericUpDownPocet.Value;
-			instance.Dispose();
+			instance.Close();
 		}
 
 		private void ButtonStornoClick(object sender, EventArgs e)
 		{
 			dR = DialogResult.Cancel;
-			instance.Dispose();
+			instance.Close();
 		}
 
 		/// <summary>

@@ -41,13 +41,13 @@ namespace KonvertorProAvv
 		{
 			dR = DialogResult.OK;
 			maska = textBoxMaska.Text;
-			instance.Dispose();
+			instance.Close();
 		}
 
 		private void ButtonStornoClick(object sender, EventArgs e)
 		{
 			dR = DialogResult.Cancel;
-			instance.Dispose();
+			instance.Close();
 		}
 
 		/// <summary>

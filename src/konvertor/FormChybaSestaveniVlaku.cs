@@ -41,19 +41,19 @@ namespace KonvertorProAvv
 		private void ButtonOkClick(object sender, EventArgs e)
 		{
 			dR = DialogResult.OK;
-			instance.Dispose();
+			instance.Close();
 		}
 
 		private void ButtonStornoClick(object sender, EventArgs e)
 		{
 			dR = DialogResult.Abort;
-			instance.Dispose();
+			instance.Close();
 		}
 
 		private void ButtonIgnorovatClick(object sender, EventArgs e)
 		{
 			dR = DialogResult.Ignore;
-			instance.Dispose();
+			instance.Close();
 		}
 
 		/// <summary>
