@@ -112,6 +112,17 @@ namespace KonvertorProAvv.Tests
 			return (T)cil.GetType().GetField(nazev, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(cil);
 		}
 
+		/// <summary>Zpracovává zprávy okna po zadanou dobu (události z jiných vláken).</summary>
+		public static void Cekej(int milisekundy)
+		{
+			DateTime konec = DateTime.Now.AddMilliseconds(milisekundy);
+			while (DateTime.Now < konec)
+			{
+				Application.DoEvents();
+				System.Threading.Thread.Sleep(20);
+			}
+		}
+
 		/// <summary>Klikne na tlačítko formuláře podle jména.</summary>
 		public static void Stiskni(Form form, string tlacitko)
 		{

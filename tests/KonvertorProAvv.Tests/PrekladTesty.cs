@@ -47,5 +47,25 @@ namespace KonvertorProAvv.Tests
 			Assert.False(File.Exists(Path.Combine(dir, "druhy.bin")));
 			okno.Dispose();
 		}
+
+		[Fact]
+		public void SledovaniPopu_CteniSeNehlasi_ZmenaZvenkuSeOhlasi()
+		{
+			string dir = Pomocnik.NoveProstredi();
+			MainForm okno = Pomocnik.HlavniOkno();
+			string pop = Path.Combine(dir, "rad.pop");
+			DataReaderWritter.WriteAsString(pop, Pomocnik.SestavPriklad());
+			DataHolder.Instance.CestaZdrojak = pop;
+			using (Dialogy dialogy = new Dialogy())
+			{
+				File.ReadAllText(pop);
+				Pomocnik.Cekej(1000);
+				Assert.DoesNotContain("Zdrojový soubor byl zvenku změněn", dialogy.Zpravy);
+				File.AppendAllText(pop, "; zvenku");
+				Pomocnik.Cekej(1000);
+				Assert.Contains("Zdrojový soubor byl zvenku změněn", dialogy.Zpravy);
+			}
+			okno.Dispose();
+		}
 	}
 }

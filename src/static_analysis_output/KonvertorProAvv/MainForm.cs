@@ -806,7 +806,7 @@ namespace KonvertorProAvv
 			richTextBoxLog.Text = log.ToString();
             richTextBoxVyjimky.Text = log.VypisVyjimek();
 			DataHolder.Instance.FSwatcher = watcher;
-            watcher.NotifyFilter = NotifyFilters.FileName | NotifyFilters.Size | NotifyFilters.LastAccess;
+            watcher.NotifyFilter = NotifyFilters.FileName | NotifyFilters.Size | NotifyFilters.LastWrite;
 
         }
 		
