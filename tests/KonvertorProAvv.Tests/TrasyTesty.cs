@@ -104,6 +104,12 @@ namespace KonvertorProAvv.Tests
 			Pomocnik.NoveProstredi();
 			MainForm okno = Pomocnik.HlavniOkno();
 			Logovani.Instance.PridejZpravu("zpráva před smazáním");
+			Pomocnik.Klik(okno, "DiagnostikaToolStripMenuItemClick");
+			Pomocnik.Prvek<TabControl>(okno, "tabControlDiagnostika").SelectedTab = Pomocnik.Prvek<TabPage>(okno, "tabPageLog");
+			Pomocnik.Cekej(200);
+			Button smazat = Pomocnik.Prvek<Button>(okno, "buttonSmazatLog");
+			Assert.True(okno.RectangleToScreen(okno.ClientRectangle).Contains(smazat.RectangleToScreen(smazat.ClientRectangle)));
+			Assert.True(smazat.Parent.ClientRectangle.Contains(smazat.Bounds));
 			Pomocnik.Klik(okno, "ButtonSmazatLogClick");
 			string log = Pomocnik.Prvek<RichTextBox>(okno, "richTextBoxLog").Text;
 			Assert.Contains("LOG BYL SMAZÁN", log);

@@ -599,7 +599,7 @@ namespace KonvertorProAvv
             // buttonSmazatLog
             // 
             this.buttonSmazatLog.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left)));
-            this.buttonSmazatLog.Location = new System.Drawing.Point(5, 509);
+            this.buttonSmazatLog.Location = new System.Drawing.Point(5, 411);
             this.buttonSmazatLog.Name = "buttonSmazatLog";
             this.buttonSmazatLog.Size = new System.Drawing.Size(75, 23);
             this.buttonSmazatLog.TabIndex = 1;
@@ -618,7 +618,7 @@ namespace KonvertorProAvv
             this.richTextBoxLog.Margin = new System.Windows.Forms.Padding(2);
             this.richTextBoxLog.Name = "richTextBoxLog";
             this.richTextBoxLog.ReadOnly = true;
-            this.richTextBoxLog.Size = new System.Drawing.Size(378, 431);
+            this.richTextBoxLog.Size = new System.Drawing.Size(378, 403);
             this.richTextBoxLog.TabIndex = 0;
             this.richTextBoxLog.Text = "";
             // 

@@ -786,11 +786,11 @@ namespace KonvertorProAvv
 			Nastaveni.Cesta = Directory.GetCurrentDirectory();
 			Nastaveni.Otevrit();
 			Nastaveni set = Nastaveni.Instance;
+			Size = set.VelikostOkna;
 			tabControlDiagnostika.Visible = set.ZobrazovatDiagnostiku;
 			diagnostikaToolStripMenuItem.Checked = set.ZobrazovatDiagnostiku;
 			slucovaniVariantMenuItem.Checked = set.AutomatickeSlucovaniVariant;
 			raditTrasyToolStripMenuItem.Checked = set.RaditTrasyPoNacteni;
-			Size = set.VelikostOkna;
 			if(set.NaCelouObrazovku)WindowState=FormWindowState.Maximized;
 			else WindowState = FormWindowState.Normal;
 			userControlVyberVlaku1.CheckBoxProVsechnyChecked = set.VyberVlakuProVsechny;
