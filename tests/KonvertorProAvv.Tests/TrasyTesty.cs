@@ -23,6 +23,13 @@ namespace KonvertorProAvv.Tests
 			Assert.Contains("33130000", dh.ListHran.ToString());
 			string chyby;
 			Assert.True(KontrolaDat.Kontrola(dh.ListTras, out chyby), chyby);
+
+			// dvojice bez záznamu se dotáže, pak se pro ni záznam přidá: další dotaz jej najde
+			OptimalizatorData opt = OptimalizatorData.Instance;
+			Stanice hradec = Stanice.CreateMavis2Format(5433160);
+			Assert.False(opt.IsDoRovnaVjezdVe(hradec, dh.ListTras[0]));
+			opt.AddDoPrima(hradec, dh.ListTras[0], true, false, false, false);
+			Assert.True(opt.IsDoRovnaVjezdVe(hradec, dh.ListTras[0]));
 		}
 
 		[Fact]

@@ -865,6 +865,7 @@ namespace KonvertorProAvv
       {
          int indexRadekTrasa = NENALEZENO, indexRadekVlak = NENALEZENO;
          bool hodnotyPriohoduPlatne;
+         poslDotazStanice = null; // volaji i metody Add, ktere zaznamy meni - posledni dotaz uz neplati
 
          for( int i=0; i < lStanic.Count; i++ )
          {
