@@ -385,7 +385,7 @@ namespace KonvertorProAvv
 					ZastaveniVlaku zastaveni = ((ZastaveniVlaku)polozka.DopravniBod);
 					if(zastaveni.PrijezdOdjezd.MaOdjezd)
 					{
-						if(cas == Cas.Default || cas < zastaveni.Odjezd)
+						if(cas == Cas.Default || cas > zastaveni.Odjezd)
 							cas = zastaveni.Odjezd;
 					}
 				}
@@ -408,7 +408,7 @@ namespace KonvertorProAvv
 					ZastaveniVlaku zastaveni = ((ZastaveniVlaku)polozka.DopravniBod);
 					if(zastaveni.PrijezdOdjezd.MaPrijezd)
 					{
-						if(cas == Cas.Default || cas > zastaveni.Prijezd)
+						if(cas == Cas.Default || cas < zastaveni.Prijezd)
 							cas = zastaveni.Prijezd;
 					}
 				}
