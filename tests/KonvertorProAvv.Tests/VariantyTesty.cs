@@ -62,6 +62,8 @@ namespace KonvertorProAvv.Tests
 			sloucene = ListZastaveniVlaku.SlouceniVariant(new List<ListZastaveniVlaku> { cela, jina }, vlak, out info);
 			Assert.Equal(new[] { cela, jina }, sloucene);
 			Assert.Contains("Sloučení není možné", info);
+			// časy se porovnávají jen v hodinách, minutách a sekundách
+			Assert.True(Cas.Equals(new Cas("06:02:00"), new Cas(6, 2, 0)));
 		}
 
 		[Fact]

@@ -187,7 +187,7 @@ namespace KonvertorProAvv
         /// <returns>vrací true, pokud jsou čas v hodinách, čas v minutách a čas v sekundách stejné</returns>
         public static bool Equals(Cas cas1, Cas cas2)
         {
-            if (cas1.dtCas.Equals(cas2.dtCas))
+            if (cas1.dtCas.TimeOfDay.Equals(cas2.dtCas.TimeOfDay))
             {
                 return true;
             }
