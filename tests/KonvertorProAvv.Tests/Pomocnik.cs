@@ -175,6 +175,16 @@ namespace KonvertorProAvv.Tests
 			return Odpovez(typ, f => Pomocnik.Stiskni(f, tlacitko));
 		}
 
+		/// <summary>Odpověď dialogu pro uložení souboru (v Mono CommonDialog+DialogForm): zadá cestu a stiskne Save.</summary>
+		public Dialogy Uloz(string cesta)
+		{
+			return Odpovez("DialogForm", f =>
+			{
+				f.Controls.OfType<ComboBox>().ElementAt(1).Text = cesta;
+				f.Controls.OfType<Button>().Single(b => b.Text == "Save").PerformClick();
+			});
+		}
+
 		/// <summary>Odpovědi, které vyberou jediný jízdní řád a skupinu vlaků příkladu.</summary>
 		public static Dialogy VyberRadASkupinu()
 		{

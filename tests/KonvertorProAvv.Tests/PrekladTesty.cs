@@ -37,6 +37,12 @@ namespace KonvertorProAvv.Tests
 			Assert.Equal(File.ReadAllText(pop), File.ReadAllText(dh.CestaBinarka));
 			Assert.Contains("    1  Obsah:", File.ReadAllText(dh.CestaListing));
 
+			// cesta s mezerou se překladači předá celá
+			string mezera = Path.Combine(dir, "a b");
+			Directory.CreateDirectory(mezera);
+			File.Copy(pop, Path.Combine(mezera, "rad.pop"));
+			Assert.True((bool)Pomocnik.Vyvolej(okno, "PrekladDoBinaru", Path.Combine(mezera, "rad.pop"), Path.Combine(mezera, "rad.bin")));
+
 			string dlouhy = Path.Combine(dir, "dlouhyrad.pop");
 			File.Copy(pop, dlouhy);
 			using (Dialogy dialogy = new Dialogy())
@@ -45,6 +51,17 @@ namespace KonvertorProAvv.Tests
 				Assert.Contains("Zdrojový soubor nemá platné jméno, nebo cestu", dialogy.Zpravy);
 			}
 			Assert.False(File.Exists(Path.Combine(dir, "druhy.bin")));
+
+			// Přeložit z kontextové nabídky Výsledku bez uloženého zdroje: text se uloží na zvolenou cestu a přeloží
+			RichTextBox vysledek = Pomocnik.Prvek<RichTextBox>(okno, "richTextBoxVysledek");
+			vysledek.Text = File.ReadAllText(pop) + "; upraveno";
+			dh.CestaZdrojak = string.Empty;
+			using (new Dialogy().Uloz(Path.Combine(dir, "menu.pop")).Uloz(Path.Combine(dir, "menu.bin")))
+			{
+				Pomocnik.Klik(okno, "PrelozitToolStripMenuItemClick");
+			}
+			Assert.Equal(vysledek.Text, File.ReadAllText(Path.Combine(dir, "menu.pop")));
+			Assert.Equal(vysledek.Text, File.ReadAllText(Path.Combine(dir, "menu.bin")));
 			okno.Dispose();
 		}
 

@@ -56,7 +56,7 @@ namespace KonvertorProAvv
 				}
 				
 				// provedeme překlad
-				Process.Start(cestaApp, cestaSrc + " " + nazevSouboruNovehoBin).WaitForExit();
+				Process.Start(cestaApp, "\"" + cestaSrc + "\" \"" + nazevSouboruNovehoBin + "\"").WaitForExit();
 				
 				string oldBinBase = Path.GetFileName(cestaBin);
 				oldBinBase = oldBinBase.Substring(0, oldBinBase.Length - 4).ToLower();  // nezapomeňme prosím malé písmenka

@@ -1280,6 +1280,7 @@ namespace KonvertorProAvv
                 if ((vstup == null) || (vstup == string.Empty)) {
                   vstup = UkladaniPopu();
                   if (vstup == string.Empty) return;
+                  DataReaderWritter.WriteAsString(vstup, richTextBoxVysledek.Text);
                    DataHolder.Instance.CestaZdrojak = vstup;
                 }
                 string vystup = DataReaderWritter.VyberSouborKUlozeni("Vyberte cestu k výslednému binárnímu souboru.","bin","binární soubor");
