@@ -15,8 +15,7 @@ namespace KonvertorProAvv.Tests
 			Assert.Contains("Jr5101:       BAZE 06:02", zdroj);
 			Assert.Contains("Tr5103:", zdroj);
 			// jízdní doba 5101 přes obě trasy: první odjezd 06:02, poslední příjezd 06:58
-			Vlak vlak5101 = Enumerable.Range(0, DataHolder.Instance.ListVlaku.Count).Select(i => DataHolder.Instance.ListVlaku[i]).Single(v => v.Cislo == 5101);
-			Assert.Equal(56 * 60, vlak5101.JizdniRad.JizdniDoba());
+			Assert.Equal(56 * 60, VlakyTesty.Vlak(5101).JizdniRad.JizdniDoba());
 		}
 
 		private static MainForm OknoSVybranymiVlaky()

@@ -13,7 +13,7 @@ namespace KonvertorProAvv.Tests
 			return Enumerable.Range(0, vlaky.Count).Select(i => vlaky[i].Cislo).OrderBy(c => c).ToArray();
 		}
 
-		private static Vlak Vlak(int cislo)
+		internal static Vlak Vlak(int cislo)
 		{
 			ListVlaku vlaky = DataHolder.Instance.ListVlaku;
 			return Enumerable.Range(0, vlaky.Count).Select(i => vlaky[i]).Single(v => v.Cislo == cislo);
