@@ -114,7 +114,7 @@ namespace KonvertorProAvv
 				if (iPlatnosti == 0)
 				{
 					// sem vstoupí při prvním průchodu
-					soubor += Mezery(POC_MEZER_ODSAZENI - 6) + PRIZNAK_PLATI;
+					soubor += Mezery(POC_MEZER_ODSAZENI - PRIZNAK_OBSAH.Length) + PRIZNAK_PLATI;
 				}
 				else
 				{
@@ -196,14 +196,14 @@ namespace KonvertorProAvv
 				}
 
 				soubor += ",";
-				int delka = jizdniRad.VstupniBody[iTra];
-				if (delka < 10)
+				int bod = jizdniRad.VstupniBody[iTra];
+				if (bod < 10)
 				{
-					soubor += " " + delka.ToString();
+					soubor += " " + bod.ToString();
 				}
 				else
 				{
-					soubor += delka.ToString();
+					soubor += bod.ToString();
 				}
 				
 				soubor += ",";
@@ -238,7 +238,7 @@ namespace KonvertorProAvv
 						soubor += UVOZENI_JIZDNIHO_RADU + jizdniRad.PatriVlaku.Cislo.ToString();
 						soubor += ":";
 						soubor += Mezery(POC_MEZER_ODSAZENI - soubor.Length);
-						soubor += "BAZE " + FormatCas(jizdniRad.Baze);
+						soubor += UVOZENI_BAZE + " " + FormatCas(jizdniRad.Baze);
 						soubor += "\r\n" + Mezery(POC_MEZER_ODSAZENI) + FormatPolozka(polozka, infoProOtimalizator);
 					}
 					else if (count == 0)
@@ -319,21 +319,21 @@ namespace KonvertorProAvv
 		/// </summary>
 		private static string FormatCas(Cas cas)
 		{
-			string retez = cas.GetStrHod();
+			string hodina = cas.GetStrHod();
 			string minuta = cas.GetStrMin();
 
 			// půlminuta se značí *
-			string sekunda;
+			string vysledek;
 			if (cas.GetIntSec() >= 30)
 			{
-				sekunda = retez + ":" + minuta + "*";
+				vysledek = hodina + ":" + minuta + "*";
 			}
 			else
 			{
-				sekunda = retez + ":" + minuta;
+				vysledek = hodina + ":" + minuta;
 			}
 
-			return sekunda;
+			return vysledek;
 		}
 
 		/// <summary>
