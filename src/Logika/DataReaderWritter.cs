@@ -106,7 +106,7 @@ namespace KonvertorProAvv
             log.PridejZpravu("Nalezeny tyto skupiny vlaků:");
             for(int j = 0; j < id.Count && j < jmena.Count; j++)
             {
-                log.PridejZpravu("id: " + (string)id[j] + ", jmeno: " + (string)jmena[j]);  //id a nazev naleznech skupin vlaku
+                log.PridejZpravu("id: " + id[j] + ", jmeno: " + jmena[j]);  //id a nazev naleznech skupin vlaku
             }
 
             //vybrat skupinu vlaku
@@ -820,8 +820,8 @@ namespace KonvertorProAvv
 			//jeste uvnitr elementu trasa
             int jRVp = rychlostNeuvedena;  //rychlost jizdni VJEZD a predchozi rychlost
             int jRV = rychlostNeuvedena; 
-            int jROp = rychlostNeuvedena; 
-            int jRO = rychlostNeuvedena;
+            int jRO = rychlostNeuvedena; 
+            int jROp = rychlostNeuvedena;
 			while(lReader.Read() == true)
 			{
                 if(lReader.NodeType == XmlNodeType.EndElement)
@@ -840,19 +840,19 @@ namespace KonvertorProAvv
                         {
                             jezdi = jRV != rychlostNeuvedena || jRVp != rychlostNeuvedena;
                         }
-                        if((jRO >= 160 && jROp == rychlostNeuvedena) || (jROp >= 160 && jRO == rychlostNeuvedena)
-                            || (jRO >= 160 && jROp >= 160))
+                        if((jROp >= 160 && jRO == rychlostNeuvedena) || (jRO >= 160 && jROp == rychlostNeuvedena)
+                            || (jROp >= 160 && jRO >= 160))
                         {
                             od.AddDoPrimaOdjezd(z.Stanice, vlak, idVarianty, true);
                         }
                         else
                         {
-                            jezdiOdj = jRO != rychlostNeuvedena || jROp != rychlostNeuvedena;
+                            jezdiOdj = jROp != rychlostNeuvedena || jRO != rychlostNeuvedena;
                         }
 
                         if(jezdi == true && jezdiOdj == true)
                         {
-                            od.AddRychlosti(z.Stanice, vlak, idVarianty, jRVp, jRV, jRO, jROp);
+                            od.AddRychlosti(z.Stanice, vlak, idVarianty, jRVp, jRV, jROp, jRO);
                         }
                         else if(jezdi == true)
                         {
@@ -860,7 +860,7 @@ namespace KonvertorProAvv
                         }
                         else if(jezdiOdj == true)
                         {
-                            od.AddRychlosti(z.Stanice, vlak, idVarianty, rychlostNeuvedena, rychlostNeuvedena, jRO, jROp);
+                            od.AddRychlosti(z.Stanice, vlak, idVarianty, rychlostNeuvedena, rychlostNeuvedena, jROp, jRO);
                         }
                         return z;
                     }
@@ -896,13 +896,13 @@ namespace KonvertorProAvv
 							// jizdni rychlost predchozi odjezd
 							if(typ == XmlHodnotyVlaky.ProAvvRychlOdjezdPredchozi)
 							{
-                                jRO = int.Parse(lReader.GetAttribute(XmlAtributNamesVlaky.ProAvvHodnota));
+                                jROp = int.Parse(lReader.GetAttribute(XmlAtributNamesVlaky.ProAvvHodnota));
 								continue;
 							}
 							// jizdni rychlost jizda
 							if(typ == XmlHodnotyVlaky.ProAvvRychlOdjezd)
 							{
-                                jROp = int.Parse(lReader.GetAttribute(XmlAtributNamesVlaky.ProAvvHodnota));
+                                jRO = int.Parse(lReader.GetAttribute(XmlAtributNamesVlaky.ProAvvHodnota));
 								continue;
 							}
 						}
@@ -1250,18 +1250,18 @@ namespace KonvertorProAvv
 										int vstupDoSmeruV = -1;		//je to vlastne na tuto krajni stanici nastaveni ve smeru trasy!
 										int vstupDoProtiSmeruV = -1;
 
-					                    bool pRychlVeUvedena = false; bool pRychlVeUvedena2 = false;
-                                        bool pRychlProUvedena2 = false;
-                                        bool pRychlOeUvedena2 = false;
-                                        bool pRychlOpUvedena2 = false;
+					                    bool doPrimaUvedeno = false; bool doPrimaVjezdVe = false;
+                                        bool doPrimaVjezdProti = false;
+                                        bool doPrimaOdjezdVe = false;
+                                        bool doPrimaOdjezdProti = false;
 
                                         bool dodrzetMezicasyVe = false; bool dodrzetMezicasyProti = false;
                                         bool zastaveniCelemUvedeno = false;
                                         bool ZastaveniCelemVe = OptimalizatorData.ZastCelemDefault;bool ZastaveniCelemProti = OptimalizatorData.ZastCelemDefault;
 
-                                        bool rychlostNavVjezdUvedena = false;
-                                        int rychlost_Fiktivni_Ve = OptimalizatorData.RYCHLOST_NEUVEDENA;
-                                        int rychlost_Fiktivni_Proti = OptimalizatorData.RYCHLOST_NEUVEDENA;
+                                        bool rychlostNavUvedena = false;
+                                        int rychlost_NavVjezdVe = OptimalizatorData.RYCHLOST_NEUVEDENA;
+                                        int rychlost_NavVjezdProti = OptimalizatorData.RYCHLOST_NEUVEDENA;
                                         int rychlost_NavPredchoziVjezdVe = OptimalizatorData.RYCHLOST_NEUVEDENA;
                                         int rychlost_NavPredchoziVjezdProti = OptimalizatorData.RYCHLOST_NEUVEDENA;
                                         int rychlost_NavOdjezdVe = OptimalizatorData.RYCHLOST_NEUVEDENA;
@@ -1310,18 +1310,18 @@ namespace KonvertorProAvv
                                                     //zde budu po kazde ulozene stanici ukladat do statickeho objektu co je definovano
                                                     OptimalizatorData o = OptimalizatorData.Instance;
                                                     
-                                                    if(rychlostNavVjezdUvedena == true)   
+                                                    if(rychlostNavUvedena == true)   
                                                     {
-                                                        o.AddRychlosti(s, tt, rychlost_NavPredchoziVjezdVe, rychlost_Fiktivni_Ve, 
+                                                        o.AddRychlosti(s, tt, rychlost_NavPredchoziVjezdVe, rychlost_NavVjezdVe, 
                                                             rychlost_NavPredchoziOdjezdVe, rychlost_NavOdjezdVe,
-                                                            rychlost_NavPredchoziVjezdProti, rychlost_Fiktivni_Proti,
+                                                            rychlost_NavPredchoziVjezdProti, rychlost_NavVjezdProti,
                                                             rychlost_NavPredchoziOdjezdProti, rychlost_NavOdjezdProti);
                                                                              
                                                     }
-                                                    if(pRychlVeUvedena == true)
+                                                    if(doPrimaUvedeno == true)
                                                     {
-                                                        o.AddDoPrima(s, tt, pRychlVeUvedena2, pRychlOeUvedena2,
-                                                            pRychlProUvedena2, pRychlOpUvedena2);
+                                                        o.AddDoPrima(s, tt, doPrimaVjezdVe, doPrimaOdjezdVe,
+                                                            doPrimaVjezdProti, doPrimaOdjezdProti);
                                                     }
                                                     if(dodrzetMezicasyVe == true ||  dodrzetMezicasyProti == true)
                                                     {
@@ -1423,8 +1423,8 @@ namespace KonvertorProAvv
 											{
 												if(r.Name == XmlElementNamesTrasy.DoPrimaVjezdVe)
 												{
-													pRychlVeUvedena2 = true;
-                                                    pRychlVeUvedena = true;
+													doPrimaVjezdVe = true;
+                                                    doPrimaUvedeno = true;
                                                     continue;
                                                 }
                                             }
@@ -1433,8 +1433,8 @@ namespace KonvertorProAvv
 											{
 												if(r.Name == XmlElementNamesTrasy.DoPrimaOdjezdVe)
 												{
-													pRychlOeUvedena2 = true;
-                                                    pRychlVeUvedena = true;
+													doPrimaOdjezdVe = true;
+                                                    doPrimaUvedeno = true;
                                                     continue;
                                                 }
                                             }
@@ -1443,8 +1443,8 @@ namespace KonvertorProAvv
 											{
 												if(r.Name == XmlElementNamesTrasy.DoPrimaVjezdProti)
 												{
-													pRychlProUvedena2 = true;
-                                                    pRychlVeUvedena = true;
+													doPrimaVjezdProti = true;
+                                                    doPrimaUvedeno = true;
                                                     continue;
                                                 }
                                             }
@@ -1453,8 +1453,8 @@ namespace KonvertorProAvv
 											{
 												if(r.Name == XmlElementNamesTrasy.DoPrimaOdjezdProti)
 												{
-													pRychlOpUvedena2 = true;
-                                                    pRychlVeUvedena = true;
+													doPrimaOdjezdProti = true;
+                                                    doPrimaUvedeno = true;
                                                     continue;
                                                 }
                                             }
@@ -1525,8 +1525,8 @@ namespace KonvertorProAvv
                                                                         break;
                                                                     }
                                                                 }
-                                                                rychlost_Fiktivni_Ve = int.Parse(r.Value);
-                                                                rychlostNavVjezdUvedena = true;
+                                                                rychlost_NavVjezdVe = int.Parse(r.Value);
+                                                                rychlostNavUvedena = true;
                                                             }
                                                         }
                                                         if(r.NodeType == XmlNodeType.Element)
@@ -1541,8 +1541,8 @@ namespace KonvertorProAvv
                                                                         break;
                                                                     }
                                                                 }
-                                                                rychlost_Fiktivni_Proti = int.Parse(r.Value);
-                                                                rychlostNavVjezdUvedena = true;
+                                                                rychlost_NavVjezdProti = int.Parse(r.Value);
+                                                                rychlostNavUvedena = true;
                                                             }
                                                         }
                                                     }
@@ -1579,7 +1579,7 @@ namespace KonvertorProAvv
                                                                     }
                                                                 }
                                                                 rychlost_NavPredchoziVjezdVe = int.Parse(r.Value);
-                                                                rychlostNavVjezdUvedena = true;
+                                                                rychlostNavUvedena = true;
                                                             }
                                                         }
                                                         if(r.NodeType == XmlNodeType.Element)
@@ -1595,7 +1595,7 @@ namespace KonvertorProAvv
                                                                     }
                                                                 }
                                                                 rychlost_NavPredchoziVjezdProti = int.Parse(r.Value);
-                                                                rychlostNavVjezdUvedena = true;
+                                                                rychlostNavUvedena = true;
                                                             }
                                                         }
                                                     }
@@ -1632,7 +1632,7 @@ namespace KonvertorProAvv
                                                                     }
                                                                 }
                                                                 rychlost_NavOdjezdVe = int.Parse(r.Value);
-                                                                rychlostNavVjezdUvedena = true;
+                                                                rychlostNavUvedena = true;
                                                             }
                                                         }
                                                         if(r.NodeType == XmlNodeType.Element)
@@ -1648,7 +1648,7 @@ namespace KonvertorProAvv
                                                                     }
                                                                 }
                                                                 rychlost_NavOdjezdProti = int.Parse(r.Value);
-                                                                rychlostNavVjezdUvedena = true;
+                                                                rychlostNavUvedena = true;
                                                             }
                                                         }
                                                     }
@@ -1685,7 +1685,7 @@ namespace KonvertorProAvv
                                                                     }
                                                                 }
                                                                 rychlost_NavPredchoziOdjezdVe = int.Parse(r.Value);
-                                                                rychlostNavVjezdUvedena = true;
+                                                                rychlostNavUvedena = true;
                                                             }
                                                         }
                                                         if(r.NodeType == XmlNodeType.Element)
@@ -1701,7 +1701,7 @@ namespace KonvertorProAvv
                                                                     }
                                                                 }
                                                                 rychlost_NavPredchoziOdjezdProti = int.Parse(r.Value);
-                                                                rychlostNavVjezdUvedena = true;
+                                                                rychlostNavUvedena = true;
                                                             }
                                                         }
                                                     }
@@ -1875,7 +1875,7 @@ namespace KonvertorProAvv
                 openFileStream = new FileStream(cesta, FileMode.Open, FileAccess.Read);
                 reader = new StreamReader(openFileStream, KODOVANI_TEXTU_CTENI);
 
-                return (string)reader.ReadToEnd();
+                return reader.ReadToEnd();
             }
             finally
             {
