@@ -9,7 +9,7 @@ namespace KonvertorProAvv
 	/// <summary>
 	/// Description of MainForm.
 	/// </summary>
-	//delegáty pro volání událostí jejich připojení je v initKontroleru()
+	//delegáty pro volání událostí jejich připojení je v KontrolerInit()
 	//platnost delegátů je pouze v této třídě
 
     public partial class MainForm : Form
@@ -17,7 +17,6 @@ namespace KonvertorProAvv
         private void ButtonSestavClick(object sender, EventArgs e)
 		{
 			DataHolder dh = DataHolder.Instance;
-			DataReaderWritter dataVstup = DataReaderWritter.Instance;
 			ListVlaku vlaky = dh.ListVlaku;
 			Logovani log = Logovani.Instance;
 			log.PridejZpravu("\n--- Nové sestavování jízdních řádů ---");
@@ -242,7 +241,7 @@ namespace KonvertorProAvv
 			Logovani log = Logovani.Instance;
 			log.PridejZpravu("\n--- Nové načtení vlaků ---");
 			DataReaderWritter dataVstup = DataReaderWritter.Instance;
-			bool uspesne = true;
+			bool nedokonceno = true;
 			bool zruseno = false;
 			bool zadnyVlak = false;
 			bool chybaVlaku = false;
@@ -268,12 +267,12 @@ namespace KonvertorProAvv
 				if(state == DialogResult.OK) log.PridejZpravu("Operace načtení vlaků kompletní");
 				else if(state == DialogResult.Abort){
 					zruseno = true;
-					uspesne = false;
+					nedokonceno = false;
 					return;
 				}
 				else if(state == DialogResult.No){
 					chybaVlaku = true;
-					uspesne = false;
+					nedokonceno = false;
 					return;
 				}
 				else if(state == DialogResult.Ignore){
@@ -282,7 +281,7 @@ namespace KonvertorProAvv
                 else
                 {
                     vlakovyObjektChyba = true;
-                    uspesne = false;
+                    nedokonceno = false;
                     return;
                 }
 
@@ -304,7 +303,7 @@ namespace KonvertorProAvv
 	            }
 
 
-                uspesne = false;
+                nedokonceno = false;
 			}
 			catch(CteniXmlException ciex) {
 				log.PridejVyjimku(ciex);
@@ -352,7 +351,7 @@ namespace KonvertorProAvv
 				MessageBox.Show(ex.Message,"Nespecifikovaná chyba",MessageBoxButtons.OK,MessageBoxIcon.Error);
 			}
 			finally {
-				if(zruseno | chybaVlaku | uspesne | vlakovyObjektChyba) {
+				if(zruseno | chybaVlaku | nedokonceno | vlakovyObjektChyba) {
 					dh.ClearPoNacteniVlaku(false);
 					if(chybaVlaku) MessageBox.Show("Podrobnosti v logu","Načtení vlaku neproběhlo", MessageBoxButtons.OK,MessageBoxIcon.Warning);
                     if (vlakovyObjektChyba) MessageBox.Show("Podrobnosti v logu","Neočekávaný stav aplikace", MessageBoxButtons.OK,MessageBoxIcon.Warning);
@@ -375,7 +374,7 @@ namespace KonvertorProAvv
 			Logovani log = Logovani.Instance;
 			log.PridejZpravu("\n--- Přidání další skupiny vlaků ---");
 			DataReaderWritter dataVstup = DataReaderWritter.Instance;
-			bool uspesne = true;
+			bool nedokonceno = true;
 			bool zruseno = false;
 			bool chybaVlaku = false;
 			bool zadnyVlak = false;
@@ -388,12 +387,12 @@ namespace KonvertorProAvv
 				if(state == DialogResult.OK) log.PridejZpravu("Operace načtení vlaků kompletní");
 				else if(state == DialogResult.Abort){
 					zruseno = true;
-					uspesne = false;
+					nedokonceno = false;
 					return;
 				}
 				else if(state == DialogResult.No){
 					chybaVlaku = true;
-					uspesne = false;
+					nedokonceno = false;
 					return;
 				}
 				else if(state == DialogResult.Ignore){
@@ -402,7 +401,7 @@ namespace KonvertorProAvv
                 else
                 {
                     vlakovyObjektChyba = true;
-                    uspesne = false;
+                    nedokonceno = false;
                     return;
                 }
 
@@ -424,7 +423,7 @@ namespace KonvertorProAvv
                 }
 
 
-                uspesne = false;
+                nedokonceno = false;
 			}
 			catch(CteniXmlException ciex) {
 				log.PridejVyjimku(ciex);
@@ -472,7 +471,7 @@ namespace KonvertorProAvv
 				MessageBox.Show(ex.Message,"Nespecifikovaná chyba",MessageBoxButtons.OK,MessageBoxIcon.Error);
 			}
 			finally {
-				if(uspesne | vlakovyObjektChyba) {
+				if(nedokonceno | vlakovyObjektChyba) {
 					dh.ClearPoNacteniVlaku(false);
                     if (vlakovyObjektChyba) MessageBox.Show("Podrobnosti v logu", "Neočekávaný stav aplikace", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                     if (NactenaDataVlaku != null) NactenaDataVlaku(false);
@@ -606,12 +605,12 @@ namespace KonvertorProAvv
 		private string UkladaniPopu() {
 			bool shodne = false;
 			Logovani log = Logovani.Instance;
-			string Filtrovat;
+			string cesta;
 			do {
-				Filtrovat = DataReaderWritter.VyberSouborKUlozeni("Uložit výsledek - zdrojový soubor pro compiler",
+				cesta = DataReaderWritter.VyberSouborKUlozeni("Uložit výsledek - zdrojový soubor pro compiler",
 				                                                  "pop", "zdrojový soubor pro compiler");
 
-			    if (Filtrovat == string.Empty) {
+			    if (cesta == string.Empty) {
 			    	var vysledek = MessageBox.Show("Výsledek se musí správně uložen do souboru!", "Výsledek nebyl uložen do souboru",
 			    	                               MessageBoxButtons.RetryCancel,MessageBoxIcon.Warning);
 			    	if(vysledek == DialogResult.Retry) {
@@ -623,7 +622,7 @@ namespace KonvertorProAvv
 			    	}
 			    	
 			    }
-			    else if(DataReaderWritter.PlatnaDosCesta(Filtrovat)) {
+			    else if(DataReaderWritter.PlatnaDosCesta(cesta)) {
 			    	shodne = true;
 			    	break;
 			    }
@@ -640,7 +639,7 @@ namespace KonvertorProAvv
 			    }
 			} while(!shodne);
 
-			return shodne ? Filtrovat : string.Empty;
+			return shodne ? cesta : string.Empty;
 		}
 
 		private bool PrekladDoBinaru(string zdroj, string cil)
@@ -887,7 +886,6 @@ namespace KonvertorProAvv
         }
 
         private void UserControlInfo1ClickOtevrit(object sender, EventArgs e) {
-		    DataHolder dh = DataHolder.Instance;
 
             if (formVysledky == null)
 		    {
@@ -988,7 +986,6 @@ namespace KonvertorProAvv
 		private void PrintSpojeni(bool nacteno)
 		{
             var dh = DataHolder.Instance;
-            var dataVstup = DataReaderWritter.Instance;
             if (nacteno)
             {
                 richTextBoxSpojeniTras.Text = dh.ListHran.ToString();
@@ -1051,8 +1048,6 @@ namespace KonvertorProAvv
 			DataReaderWritter dataVstup = DataReaderWritter.Instance;
 			DataHolder dh = DataHolder.Instance;
 			Logovani log = Logovani.Instance;
-			ListTras trasy = dh.ListTras;
-			ListSpojeniTras hrany = dh.ListHran;
 			ListVlaku vlaky = dh.ListVlaku;
 
 			if(Nastaveni.Instance.ZobrazovatSouborVlaku) richTextBoxSouborVlaky.Text = dataVstup.TextSouboruVlaku;
@@ -1085,8 +1080,6 @@ namespace KonvertorProAvv
 			DataReaderWritter dataVstup = DataReaderWritter.Instance;
 			DataHolder dh = DataHolder.Instance;
 			Logovani log = Logovani.Instance;
-			ListTras trasy = dh.ListTras;
-			ListSpojeniTras hrany = dh.ListHran;
 			ListVlaku vlaky = dh.ListVlaku;
 
 			
