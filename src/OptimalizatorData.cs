@@ -864,46 +864,46 @@ namespace KonvertorProAvv
       private int GetRadekZazn( Stanice st, Vlak vl, string idVar, Trasa tr, TypZaznamu typ )
       {
          int indexRadekTrasa = NENALEZENO, indexRadekVlak = NENALEZENO;
-         bool hodnotyPriohoduPlatne;
+         bool hodnotyPlatne;
          poslDotazStanice = null; // volaji i metody Add, ktere zaznamy meni - posledni dotaz uz neplati
 
          for( int i=0; i < lStanic.Count; i++ )
          {
             if( Stanice.Equals( st, (Stanice)lStanic[i] ) )
             {                
-               hodnotyPriohoduPlatne = false;
+               hodnotyPlatne = false;
 
                switch ( typ )
                {
                   case TypZaznamu.rychlosti:
-                     if ((bool)lZazOdRychl[i] || (bool)lZazOdDoRovna[i]) hodnotyPriohoduPlatne = true;
+                     if (lZazOdRychl[i] || lZazOdDoRovna[i]) hodnotyPlatne = true;
                      break;
 
                   case TypZaznamu.doRovna:
-                     if ((bool)lZazOdDoRovna[i] || (bool)lZazOdRychl[i]) hodnotyPriohoduPlatne = true;
+                     if (lZazOdDoRovna[i] || lZazOdRychl[i]) hodnotyPlatne = true;
                      break;
 
                   case TypZaznamu.mezicasy:
-                     if ((bool)lZazOdMezicasu[i]) hodnotyPriohoduPlatne = true;
+                     if (lZazOdMezicasu[i]) hodnotyPlatne = true;
                      break;
 
                   case TypZaznamu.zastaveni:
-                     if ((bool)lZazOdZastaveni[i]) hodnotyPriohoduPlatne = true;
+                     if (lZazOdZastaveni[i]) hodnotyPlatne = true;
                      break;
 
                   case TypZaznamu.nepodstatny:
-                     hodnotyPriohoduPlatne = true;
+                     hodnotyPlatne = true;
                      break;
                }
 
-               if (!hodnotyPriohoduPlatne) continue;
+               if (!hodnotyPlatne) continue;
 
                // vlak chceme i trasu nemusime
                if ( vl != null && lPrislusnosti[i] is Vlak )
                {
                   if (Vlak.Equals((Vlak)lPrislusnosti[i], vl))
                      if ( idVar != null )
-                        if ((string)lVarListuVlaku[i] == idVar)
+                        if (lVarListuVlaku[i] == idVar)
                            indexRadekVlak = i;
                }
 

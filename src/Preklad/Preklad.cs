@@ -25,19 +25,19 @@ namespace KonvertorProAvv
 			{
 				string dirBin = Path.GetDirectoryName(dh.CestaBinarka);
 				string dirSrc = Path.GetDirectoryName(cestaSrc);
-				string dirCrt = Path.GetDirectoryName(cestaApp);
+				string dirPrekladac = Path.GetDirectoryName(cestaApp);
 
 				// musíme si nastavit pracovní adresář na adresář překladače, jinak všecho selže. Není to hezky, ale
 				// nezbývá, jiné řešení neviznu
-				if (dirCrt == dirBin || dirCrt == dirSrc)
+				if (dirPrekladac == dirBin || dirPrekladac == dirSrc)
 				{
-					Directory.SetCurrentDirectory(dirCrt);
+					Directory.SetCurrentDirectory(dirPrekladac);
 				}
 
 				string nazevSouboruNovehoBin;
 
 				// pokud máme překladač v adresáři binárky
-				if (dirCrt == dirBin) 
+				if (dirPrekladac == dirBin) 
 				{
 					nazevSouboruNovehoBin = Path.GetFileName(cestaBin);
 					nazevSouboruNovehoBin = nazevSouboruNovehoBin.Substring(0, nazevSouboruNovehoBin.Length - 4);
@@ -50,7 +50,7 @@ namespace KonvertorProAvv
 				nazevSouboruNovehoBin = nazevSouboruNovehoBin.ToLower();
 				
 				// pokud máme překladač ve stejné složce jako je zdroják, stačí předat jen název souboru
-				if (dirCrt == dirSrc)
+				if (dirPrekladac == dirSrc)
 				{
 					cestaSrc = Path.GetFileName(cestaSrc);
 				}

@@ -188,7 +188,7 @@ namespace KonvertorProAvv
 				}
 			}
 			// moje pole, kterým iteruji, všechny vstupní trasy
-			IList<Trasa> vstupHran = new List<Trasa>(16);
+			IList<Trasa> vstupniTrasy = new List<Trasa>(16);
 			
 			// iterujeme přes všechny zastávky vlaku
 			
@@ -211,8 +211,8 @@ namespace KonvertorProAvv
 					// pokud jsme na nové trase, ale nuceneHrana je true
 					if (nuceneNast)
 					{
-						vstupHran.Clear();
-						vstupHran.Add(poslHrana.TrasaDo);
+						vstupniTrasy.Clear();
+						vstupniTrasy.Add(poslHrana.TrasaDo);
 					}
 					// pokud jsme na nové trase, ale nuceneHrana je false
 					else
@@ -221,8 +221,8 @@ namespace KonvertorProAvv
 						{
 							break;
 						}
-						vstupHran = SouvisejiciTrasy(trVlaku, stanice, ls[i+1].Stanice);
-						if (vstupHran.Count < 1)
+						vstupniTrasy = SouvisejiciTrasy(trVlaku, stanice, ls[i+1].Stanice);
+						if (vstupniTrasy.Count < 1)
 						{
 							// stav se zde nemění
 							i++;
@@ -234,20 +234,20 @@ namespace KonvertorProAvv
 				}
 				else
 				{
-					SpojeniTras oh = Hrana(vstupHran, stanice, ls);
-					if (oh == null || i + 1 >= ls.Count)
+					SpojeniTras hrana = Hrana(vstupniTrasy, stanice, ls);
+					if (hrana == null || i + 1 >= ls.Count)
 					{
 						stav++;
 						// pokud nemáme další hranu, odstraníme trasy, které tuto stanici neobsahují
-						for (int j = 0; j < vstupHran.Count; j++)
+						for (int j = 0; j < vstupniTrasy.Count; j++)
 						{
-							Trasa ct = vstupHran[j];
+							Trasa ct = vstupniTrasy[j];
 							if (!ct.ObsahujeStanici(stanice))
 							{
-								vstupHran.Remove(ct);
+								vstupniTrasy.Remove(ct);
 								// abych neoufral index o jedničku
  								j--;
- 								if (vstupHran.Count < 1)
+ 								if (vstupniTrasy.Count < 1)
 								{
 									// zde musíme vrátit jednu až dvě stanice zpět
 									Stanice tmpSt = vlak.ListZastaveni[i-1].Stanice;
@@ -275,20 +275,20 @@ namespace KonvertorProAvv
  							}
 						}
 						// poslední stanice vlaku a zbývá alespoň jedna trasa
-						if (i == ls.Count - 1 && vstupHran.Count >= 1)
+						if (i == ls.Count - 1 && vstupniTrasy.Count >= 1)
 						{
-							Trasa tLpst = vstupHran.First();
-							PridejReseni(ref reseni, pS, stanice, tLpst, poslHrana, nuceneNast, false, vlak);
+							Trasa zbylaTrasa = vstupniTrasy.First();
+							PridejReseni(ref reseni, pS, stanice, zbylaTrasa, poslHrana, nuceneNast, false, vlak);
 							break;
 						}
 					}
 					else
 					{
-						PridejReseni(ref reseni, pS, stanice, oh.TrasaZ, oh, nuceneNast, true, vlak);
+						PridejReseni(ref reseni, pS, stanice, hrana.TrasaZ, hrana, nuceneNast, true, vlak);
 						// index se bere z poslední stanice, v poslední hraně
-						i=ls.GetIndex(oh.NaStanici) - 1;
+						i=ls.GetIndex(hrana.NaStanici) - 1;
 						stav = 0;
-						poslHrana = oh;
+						poslHrana = hrana;
 						nuceneNast = true;
 					}
 					i++;
@@ -572,16 +572,16 @@ namespace KonvertorProAvv
 					}
 
 					OptimalizatorData od = OptimalizatorData.Instance;
-					bool p12 = od.GetZaznamNavRychl(s, vlak, vlak.ListZastaveni.Id, t, sTrasy, out int p2, out int p1, out int n1, out int n2);
-					bool dora2 = od.GetZaznamDoRovna(s, vlak, vlak.ListZastaveni.Id, t, sTrasy, out bool vjezdDoRovna, out bool odjezdDoRovna);
-					if (p12)
+					bool maRychlosti = od.GetZaznamNavRychl(s, vlak, vlak.ListZastaveni.Id, t, sTrasy, out int p2, out int p1, out int n1, out int n2);
+					bool maDoRovna = od.GetZaznamDoRovna(s, vlak, vlak.ListZastaveni.Id, t, sTrasy, out bool vjezdDoRovna, out bool odjezdDoRovna);
+					if (maRychlosti)
 					{
 						polozka.P2 = p2;
 						polozka.P1 = p1;
 						polozka.N1 = n1;
 						polozka.N2 = n2;
 					}
-					if (dora2)
+					if (maDoRovna)
 					{
 						polozka.DoRovnaVjezd = vjezdDoRovna;
 						polozka.DoRovnaOdjezd = odjezdDoRovna;
@@ -621,7 +621,7 @@ namespace KonvertorProAvv
 		/// <returns>Seznam rychlostí v jednotlivých stanicích tratí</returns>
 		private static IList<int> GetRychlosti(IList<Trasa> presTrasy, IList<SmerTrasy> smery, Vlak vlak)
 		{
-			IList<int> xp = new List<int>(128);
+			IList<int> rychlosti = new List<int>(128);
 			
 			int r = 0; // rychlost
 			for (int i = 0; i < presTrasy.Count; i++)
@@ -644,11 +644,11 @@ namespace KonvertorProAvv
 						ZastaveniVlaku zvla = vlak.ListZastaveni[cS];
 						r = zvla.RychlostSesitak;
 					}
-					xp.Add(r);
+					rychlosti.Add(r);
 				}
 			}
 			
-			return xp;
+			return rychlosti;
 		}
 		
 		/// <summary>
@@ -673,19 +673,19 @@ namespace KonvertorProAvv
 							log.PridejZpravu("Tato dvojice vlaků je taktová: " + listVlaku[i].ToString() + " a " + listVlaku[j].ToString());
 							listVlaku[j].JizdniRad.TaktovyKJinemu = true;
 
-							Vlak vjd = listVlaku[i];
-							Vlak vtak = listVlaku[j];
+							Vlak vzorovy = listVlaku[i];
+							Vlak taktovy = listVlaku[j];
 							
 							// taktový vlak převezme trasy a řády tras od vzorového vlaku
 							
 							// výpočet rozdílu, abych pak o tuto hodnotu cílový vlak posunul
-							Cas posun = vtak.JizdniRad.Baze - vjd.JizdniRad.Baze;
+							Cas posun = taktovy.JizdniRad.Baze - vzorovy.JizdniRad.Baze;
 
-							vtak.JizdniRad.Baze = vjd.JizdniRad.Baze + posun;
-							vtak.JizdniRad.PatriVlaku = vjd.JizdniRad.PatriVlaku;
-							vtak.JizdniRad.ProjizdeneTrasy = vjd.JizdniRad.ProjizdeneTrasy;
-							vtak.JizdniRad.RadyTras = vjd.JizdniRad.RadyTras;
-							vtak.JizdniRad.VstupniBody = vjd.JizdniRad.VstupniBody;
+							taktovy.JizdniRad.Baze = vzorovy.JizdniRad.Baze + posun;
+							taktovy.JizdniRad.PatriVlaku = vzorovy.JizdniRad.PatriVlaku;
+							taktovy.JizdniRad.ProjizdeneTrasy = vzorovy.JizdniRad.ProjizdeneTrasy;
+							taktovy.JizdniRad.RadyTras = vzorovy.JizdniRad.RadyTras;
+							taktovy.JizdniRad.VstupniBody = vzorovy.JizdniRad.VstupniBody;
 						} // taktová dvojice
 					} // if
 				} // cyklus přes j
