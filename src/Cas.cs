@@ -85,7 +85,7 @@ namespace KonvertorProAvv
 
             if (tmp < 10)
             {
-                ret = 0.ToString() + ret;
+                ret = "0" + ret;
             }
 
             return ret;
@@ -111,7 +111,7 @@ namespace KonvertorProAvv
 
             if (tmp < 10)
             {
-                ret = 0.ToString() + ret;
+                ret = "0" + ret;
             }
 
             return ret;
@@ -137,7 +137,7 @@ namespace KonvertorProAvv
 
             if (tmp < 10)
             {
-                ret = 0.ToString() + ret;
+                ret = "0" + ret;
             }
 
             return ret;

@@ -146,7 +146,7 @@ namespace KonvertorProAvv
 		{
 			string navrat = string.Empty;
 			for(int i = 0; i < this.listVyjimek.Count; i++)
-				navrat += ((Exception)listVyjimek[i]).ToString() + "\n";
+				navrat += listVyjimek[i].ToString() + "\n";
 			return navrat;
 		}
 		/// <summary>
@@ -242,8 +242,8 @@ namespace KonvertorProAvv
 						//výpis informace, commenty
 						navrat+="Varianta " + (j+1).ToString() + ": ";
 						navrat += ("číslo vlaku: " + vlak.Cislo.ToString() + "+");
-						navrat += (((int)nadmnozina[j]).ToString());
-						navrat+=(": " + (string)komentar[j] + "\n");
+						navrat += nadmnozina[j].ToString();
+						navrat+=(": " + komentar[j] + "\n");
 					}
 				}
 			}
@@ -264,7 +264,7 @@ namespace KonvertorProAvv
 					Vlak vlak = (Vlak)listMimoradnychVlaku[i];
 					navrat+="\n\n---------------------------------------------------------------------------------------------------------------------------------\n";
 					navrat += (vlak.ToString() + ":\n");
-					navrat +=(string)listKomentaru[i];
+					navrat +=listKomentaru[i];
 				}
 			}
 			return navrat + "\n\n---------------------------------------------------------------------------------------------------------------------------------\n";
@@ -283,7 +283,7 @@ namespace KonvertorProAvv
 					Vlak vlak = (Vlak)listMimoradnychVlaku[i];
 					navrat+="\n\n-----------------------------------------------\n";
 					navrat += (vlak.ToString() + ":\n");
-					navrat +=(string)listKomentaru[i];
+					navrat +=listKomentaru[i];
 				}
 			}
 			return navrat + "\n\n-----------------------------------------------\n";
@@ -339,7 +339,7 @@ namespace KonvertorProAvv
 			else
 			{
 				for(int i = 0; i < this.listChybSestJR.Count; i++)
-					navrat += ((string)listChybSestJR[i]) + "\n";
+					navrat += listChybSestJR[i] + "\n";
 			}
 			return navrat;
 

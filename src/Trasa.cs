@@ -274,7 +274,7 @@ namespace KonvertorProAvv
 			bool returnVal = false;
 			for (int i = 0; i < this.listStanic.Count; i++)
 			{
-				Stanice st = (Stanice)this.listStanic[i];
+				Stanice st = this.listStanic[i];
 				if (Stanice.Equals(stanice, st))
 				{
 					returnVal = true;
@@ -299,7 +299,7 @@ namespace KonvertorProAvv
 
 			for (int i = 0; i < this.listStanic.Count; i++)
 			{
-				Stanice st = (Stanice)this.listStanic[i];
+				Stanice st = this.listStanic[i];
 				if (stanice.Equals(st))
 				{
 					retVal = i;
@@ -960,7 +960,7 @@ namespace KonvertorProAvv
 				// test stanic trasy2
 				for (int j = 0; j < trasa2.ListStanic.Count; j++)
 				{
-					Stanice st1 = (Stanice)trasa1.ListStanic[i];
+					Stanice st1 = trasa1.ListStanic[i];
 					if (trasa2.ListStanic[j].Equals(st1))
 						return st1;
 					else

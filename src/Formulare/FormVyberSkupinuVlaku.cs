@@ -29,7 +29,7 @@ namespace KonvertorProAvv
 			DataHolder.Instance.PozadJmenoSkupinyVlaku = null;
 			for (int i = 0; i < id.Count && i < jmena.Count; i++)
 			{
-				listBoxSkupiny.Items.Add("id: " + (string)id[i] + ", jméno: " + (string)jmena[i]);
+				listBoxSkupiny.Items.Add("id: " + id[i] + ", jméno: " + jmena[i]);
 			}
 			listBoxSkupiny.SelectedIndex = 0;
 		}

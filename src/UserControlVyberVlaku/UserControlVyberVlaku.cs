@@ -65,8 +65,8 @@ namespace KonvertorProAvv
         public void Clear()
         {
             checkedListBox1.Items.Clear();
-            labelPoslVyber.Text = 0.ToString();
-            labelCelkVl.Text = 0.ToString();
+            labelPoslVyber.Text = "0";
+            labelCelkVl.Text = "0";
             vybranych = 0;
             diference = 0;
             novyKlik = true;
@@ -140,7 +140,7 @@ namespace KonvertorProAvv
         private void CheckBox1Click(object sender, EventArgs e)
         {
             novyKlik = true;
-            labelPoslVyber.Text = 0.ToString();
+            labelPoslVyber.Text = "0";
             palitVyberVlaku = false;
             if (checkBox1.Checked)
             {
@@ -170,7 +170,7 @@ namespace KonvertorProAvv
         private void CheckBox2Click(object sender, EventArgs e)
         {
             novyKlik = true;
-            labelPoslVyber.Text = 0.ToString();
+            labelPoslVyber.Text = "0";
             palitVyberVlaku = false;
             checkBox2.Checked = false;
             checkBox1.Checked = false;
@@ -185,7 +185,7 @@ namespace KonvertorProAvv
         private void CheckBoxVyberPrefixClick(object sender, EventArgs e)
         {
             novyKlik = true;
-            labelPoslVyber.Text = 0.ToString();
+            labelPoslVyber.Text = "0";
             checkBoxVyberPrefix.Checked = false;
             palitVyberVlaku = false;
             string prefix;
@@ -208,7 +208,7 @@ namespace KonvertorProAvv
         private void CheckBoxOdeberPrefixClick(object sender, EventArgs e)
         {
             novyKlik = true;
-            labelPoslVyber.Text = 0.ToString();
+            labelPoslVyber.Text = "0";
             checkBoxOdeberPrefix.Checked = false;
             palitVyberVlaku = false;
             string prefix;
