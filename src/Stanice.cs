@@ -254,9 +254,9 @@ namespace KonvertorProAvv
 				throw new CteniXmlException("Požadovaná stanice nebyla nalezena (" + cisloStaniceMavis + ")");
 		}
 		/// <summary>
-		/// Vrátí z kolekce stanic tu stanici, která přísluší podle Avverz formátu
+		/// Vrátí z kolekce stanic tu stanici, která přísluší podle formátu Avv
 		/// </summary>
-		/// <param name="cisloStaniceAvv">Číslo stanice podle Avverzu</param>
+		/// <param name="cisloStaniceAvv">Číslo stanice podle Avv</param>
 		/// <returns>kolekce stanic</returns>
 		public static Stanice GetAvvFormat(int cisloStaniceAvv)
 		{

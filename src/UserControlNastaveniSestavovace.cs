@@ -8,7 +8,7 @@ namespace KonvertorProAvv
 	{
 
 		/// <summary>
-		/// Metoda slord zaznamenávající změny na UserControl (pro autoaktualizaci RadCommandLineParams)
+		/// Událost zaznamenávající změny zaškrtávacích políček na UserControl
 		/// </summary>
 		public event EventHandler CheckBoxChanged;
 
