@@ -70,7 +70,7 @@ namespace KonvertorProAvv
 		/// </summary>
         public string Nazev
         {
-            get { return nazev; ; }
+            get { return nazev; }
         }
 
         /// <summary>
