@@ -185,17 +185,17 @@ namespace KonvertorProAvv
             //ulozi a odebere stare fiktivni vlaky
             IList<int> fikt = Logovani.Instance.GetFiktivniVlaky(vlakPozad);
 
-            data.ListVlaku.Remove(vlakPozad);
-            for(int i = 0; i < fikt.Count; i++)
-            {
-                data.ListVlaku.Remove(fikt[i] + vlakPozad.Cislo);
-            }
-
             IList<Vlak> vlaky = this.ReadVlak(cestaData, vlakPozad);
             if(vlaky.Count < 1)
             {
                 log.PridejZpravu("Vlak nebyl vyčten");
                 return DialogResult.No;
+            }
+
+            data.ListVlaku.Remove(vlakPozad);
+            for(int i = 0; i < fikt.Count; i++)
+            {
+                data.ListVlaku.Remove(fikt[i] + vlakPozad.Cislo);
             }
             for(int i = 0; i < vlaky.Count; i++)
             {

@@ -1,3 +1,4 @@
+using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using System.Xml;
@@ -92,7 +93,7 @@ namespace KonvertorProAvv.Tests
 		[Fact]
 		public void OpravaZadaniVlaku_VlakSeZnovuNacteJednou()
 		{
-			Pomocnik.NoveProstredi();
+			string dir = Pomocnik.NoveProstredi();
 			MainForm okno = Pomocnik.HlavniOkno();
 			using (Dialogy.VyberRadASkupinu().Stiskni("FormVyberVarianty", "buttonPouzitVariantu"))
 			{
@@ -111,6 +112,21 @@ namespace KonvertorProAvv.Tests
 			Assert.Equal(new[] { 5101, 5102, 5103 }, Cisla());
 			Assert.NotSame(puvodni, Vlak(5103));
 			Assert.Contains("Vyčten vlak", Logovani.Instance.ToString());
+
+			// vlak, který v souboru není, zůstane načten jako dosud
+			puvodni = Vlak(5103);
+			Nastaveni.Instance.CestaVlakyData = Path.Combine(dir, "vlaky.xml");
+			File.WriteAllText(Nastaveni.Instance.CestaVlakyData, File.ReadAllText(Pomocnik.Priklad("vlaky.xml")).Replace("<train id=\"5103\" name", "<train id=\"5109\" name"));
+			using (Dialogy dialogy = new Dialogy().Odpovez("FormVyberVlaku", f =>
+			{
+				Pomocnik.Ovladac<ListBox>(f, "listBoxVlaky").SelectedItem = puvodni;
+				Pomocnik.Stiskni(f, "buttonOk");
+			}))
+			{
+				Pomocnik.Klik(okno, "NacistKonkretniVlakToolStripMenuItemClick");
+				Assert.Contains("Chyba při načtení vlaku", dialogy.Zpravy);
+			}
+			Assert.Same(puvodni, Vlak(5103));
 			okno.Dispose();
 		}
 	}
