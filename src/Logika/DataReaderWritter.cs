@@ -1500,7 +1500,7 @@ namespace KonvertorProAvv
                                             {
                                                 if(r.Name == XmlElementNamesTrasy.RychlNavVjezd)
                                                 {
-                                                    while(r.Read() == true)
+                                                    while(r.IsEmptyElement == false && r.Read() == true)
                                                     {
                                                         if(r.IsEmptyElement == true)
                                                         {
@@ -1553,7 +1553,7 @@ namespace KonvertorProAvv
                                             {
                                                 if(r.Name == XmlElementNamesTrasy.RychlNavPredchoziVjezd)
                                                 {
-                                                    while(r.Read() == true)
+                                                    while(r.IsEmptyElement == false && r.Read() == true)
                                                     {
                                                         if(r.IsEmptyElement == true)
                                                         {
@@ -1606,7 +1606,7 @@ namespace KonvertorProAvv
                                             {
                                                 if(r.Name == XmlElementNamesTrasy.RychlNavOdjezd)
                                                 {
-                                                    while(r.Read() == true)
+                                                    while(r.IsEmptyElement == false && r.Read() == true)
                                                     {
                                                         if(r.IsEmptyElement == true)
                                                         {
@@ -1659,7 +1659,7 @@ namespace KonvertorProAvv
                                             {
                                                 if(r.Name == XmlElementNamesTrasy.RychlNavPredchoziOdjezd)
                                                 {
-                                                    while(r.Read() == true)
+                                                    while(r.IsEmptyElement == false && r.Read() == true)
                                                     {
                                                         if(r.IsEmptyElement == true)
                                                         {

@@ -12,7 +12,7 @@ namespace KonvertorProAvv.Tests
 		[Fact]
 		public void NacteniTras_PrikladNactePruTrasyAHranu_KontrolaProjde()
 		{
-			Pomocnik.NoveProstredi();
+			string dir = Pomocnik.NoveProstredi();
 			DataReaderWritter.Instance.ReadTrasyAHrany(Pomocnik.Priklad("trasy.xml"), Pomocnik.Priklad("trasy.xsd"));
 
 			DataHolder dh = DataHolder.Instance;
@@ -30,6 +30,13 @@ namespace KonvertorProAvv.Tests
 			Assert.False(opt.IsDoRovnaVjezdVe(hradec, dh.ListTras[0]));
 			opt.AddDoPrima(hradec, dh.ListTras[0], true, false, false, false);
 			Assert.True(opt.IsDoRovnaVjezdVe(hradec, dh.ListTras[0]));
+
+			// prázdná rychlost u návěsti nepohltí další stanice
+			dh.ClearPredNactenimTras();
+			File.WriteAllText(Path.Combine(dir, "trasy.xml"), File.ReadAllText(Pomocnik.Priklad("trasy.xml")).Replace("<vstupniBod><veSmeru>1</veSmeru></vstupniBod>", "<vstupniBod><veSmeru>1</veSmeru></vstupniBod><navestVjezd/>"));
+			DataReaderWritter.Instance.ReadTrasyAHrany(Path.Combine(dir, "trasy.xml"), Pomocnik.Priklad("trasy.xsd"));
+			Assert.Equal(2, dh.ListTras.Count);
+			Assert.Equal(4, dh.ListTras[0].Count);
 		}
 
 		[Fact]
