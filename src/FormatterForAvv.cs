@@ -633,8 +633,11 @@ namespace KonvertorProAvv
 					else
 					{
 						// přidat do kolekcí, reinicializovat
-						plat.Add(cp);
-						pocty.Add(count);
+						if (count > 0)
+						{
+							plat.Add(cp);
+							pocty.Add(count);
+						}
 
 						cp = platnostVlaku;
 						count = 1;

@@ -16,6 +16,15 @@ namespace KonvertorProAvv.Tests
 			Assert.Contains("Tr5103:", zdroj);
 			// jízdní doba 5101 přes obě trasy: první odjezd 06:02, poslední příjezd 06:58
 			Assert.Equal(56 * 60, VlakyTesty.Vlak(5101).JizdniRad.JizdniDoba());
+
+			// 250 vlaků jedné platnosti uzavře sekci, vlak jiné platnosti má svou sekci, prázdná mezi nimi nevznikne
+			Vlak jiny = new Vlak(5199, new CasovaPlatnost(new System.DateTime(2025, 12, 14), new System.DateTime(2026, 12, 12)));
+			jiny.ListZastaveni = VlakyTesty.Vlak(5103).ListZastaveni;
+			Assert.True(jiny.SestavRad(true, true, false));
+			zdroj = FormatterForAvv.GetCelyVyslednySoubor(Enumerable.Repeat(VlakyTesty.Vlak(5101), 250).Concat(new[] { jiny }).ToList(), false);
+			Assert.Contains("PLATI 250, 15/12/2024, 13/12/2025", zdroj);
+			Assert.Contains("PLATI   1, 14/12/2025, 12/12/2026", zdroj);
+			Assert.DoesNotContain("PLATI   0", zdroj);
 		}
 
 		private static MainForm OknoSVybranymiVlaky()
