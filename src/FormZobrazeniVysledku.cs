@@ -87,8 +87,9 @@ namespace KonvertorProAvv
 				textBoxZdrojakCesta.Text = CestaZdrojak;
 				Zdrojak = DataReaderWritter.ReadAsString(CestaZdrojak);
 			}
-			catch(Exception)
+			catch(Exception ex)
 			{
+				Zdrojak = ex.Message;
 			}
 		}
 
@@ -104,8 +105,9 @@ namespace KonvertorProAvv
 			{
 				Listing = DataReaderWritter.ReadAsString(CestaListing);
 			}
-			catch(Exception)
+			catch(Exception ex)
 			{
+				Listing = ex.Message;
 			}
 		}
 

@@ -149,6 +149,7 @@ namespace KonvertorProAvv
 			set
 			{
 				this.nactenaData = value;
+				this.sestavenRad = this.optimalizovano = this.prelozeno = false;
 				if (value)
 				{
 					this.labelNactenaData.Text = TEXT_DATA_NACTENA;

@@ -52,6 +52,21 @@ namespace KonvertorProAvv.Tests
 			FormZobrazeniVysledku vysledky = Pomocnik.Prvek<FormZobrazeniVysledku>(okno, "formVysledky");
 			Assert.True(vysledky.Visible);
 			Assert.Equal(DataHolder.Instance.StrZdrojak, Pomocnik.Ovladac<RichTextBox>(vysledky, "richTextBoxZdrojak").Text);
+
+			// nečitelný zdroj či listing: okno ukáže chybu místo starého obsahu
+			DataHolder.Instance.CestaZdrojak = DataHolder.Instance.CestaListing = "/tmp/neni/rad.lst";
+			vysledky.OnPrelozenRad(true);
+			Assert.Contains("rad.lst", Pomocnik.Ovladac<RichTextBox>(vysledky, "richTextBoxZdrojak").Text);
+			Assert.Contains("rad.lst", Pomocnik.Ovladac<RichTextBox>(vysledky, "richTextBoxListing").Text);
+
+			// po novém načtení vlaků nejsou jízdní řády sestaveny: výsledek nelze otevřít ani uložit
+			using (Dialogy.VyberRadASkupinu().Stiskni("FormVyberVarianty", "buttonPouzitVariantu"))
+			{
+				Pomocnik.Klik(okno, "NacistPouzeSouborVlakuToolStripMenuItemClick");
+			}
+			UserControlInfo info = Pomocnik.Prvek<UserControlInfo>(okno, "userControlInfo1");
+			Assert.False(Pomocnik.Prvek<Button>(info, "buttonOtevritVysledek").Enabled);
+			Assert.False(Pomocnik.Prvek<Button>(info, "buttonUlozitPop").Enabled);
 			okno.Dispose();
 		}
 
