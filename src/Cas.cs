@@ -264,14 +264,14 @@ namespace KonvertorProAvv
         }
 
         /// <summary>
-        /// Porovnává jestli agr1 nastane před agr2. Berou se v potaz i DNY
+        /// Porovnává jestli agr1 nastane před agr2 (v rámci dne)
         /// </summary>
         /// <param name="c1">agr1</param>
         /// <param name="c2">agr2</param>
         /// <returns></returns>
         public static bool operator <(Cas c1, Cas c2)
         {
-            return c1.dtCas < c2.dtCas;
+            return c1.dtCas.TimeOfDay < c2.dtCas.TimeOfDay;
         }
 
         /// <summary>
@@ -282,7 +282,7 @@ namespace KonvertorProAvv
         /// <returns></returns>
         public static bool operator >(Cas c1, Cas c2)
         {
-            return c1.dtCas > c2.dtCas;
+            return c1.dtCas.TimeOfDay > c2.dtCas.TimeOfDay;
         }
 
         /// <summary>

@@ -64,6 +64,7 @@ namespace KonvertorProAvv.Tests
 			Assert.Contains("Sloučení není možné", info);
 			// časy se porovnávají jen v hodinách, minutách a sekundách
 			Assert.True(Cas.Equals(new Cas("06:02:00"), new Cas(6, 2, 0)));
+			Assert.True(new Cas("06:02:00") < new Cas(6, 3, 0) && new Cas(6, 3, 0) > new Cas("06:02:00"));
 		}
 
 		[Fact]
