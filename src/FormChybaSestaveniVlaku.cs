@@ -35,6 +35,7 @@ namespace KonvertorProAvv
 		{
 			instance = new FormChybaSestaveniVlaku(vlak);
 			instance.ShowDialog();
+			instance.Dispose();
 			return dR;
 		}
 

@@ -34,6 +34,7 @@ namespace KonvertorProAvv
 			pocetZprav = pocet;
 			instance = new FormPocetZpravLogu(pocet);
 			instance.ShowDialog();
+			instance.Dispose();
 			novyPocet = pocetZprav;
 			return dR;
 		}

@@ -33,6 +33,7 @@ namespace KonvertorProAvv
 			maska = string.Empty;
 			instance = new FormZadaniPrefixu();
 			instance.ShowDialog();
+			instance.Dispose();
 			prefix = maska;
 			return dR;
 		}

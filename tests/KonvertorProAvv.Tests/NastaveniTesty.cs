@@ -1,3 +1,4 @@
+using System.Linq;
 using System.Windows.Forms;
 using System.Xml;
 using Xunit;
@@ -52,13 +53,14 @@ namespace KonvertorProAvv.Tests
 		{
 			Pomocnik.NoveProstredi();
 			MainForm okno = Pomocnik.HlavniOkno();
-			using (new Dialogy()
+			using (Dialogy dialogy = new Dialogy()
 				.Odpovez("FormPocetZpravLogu", f => { Pomocnik.Ovladac<NumericUpDown>(f, "numericUpDownPocet").Value = 3; Pomocnik.Stiskni(f, "buttonOk"); })
 				.Odpovez("FormPocetZpravLogu", f => { Pomocnik.Ovladac<NumericUpDown>(f, "numericUpDownPocet").Value = 0; Pomocnik.Stiskni(f, "buttonOk"); }))
 			{
 				Pomocnik.Klik(okno, "MaxPocetZpravVLoguMenuItemClick");
 				Assert.Equal(3, Nastaveni.Instance.PocetZpravVLogu);
 				Pomocnik.Klik(okno, "MaxPocetZpravVLoguMenuItemClick");
+				Assert.True(dialogy.Formulare.OfType<FormPocetZpravLogu>().All(f => f.IsDisposed));
 			}
 			Assert.Equal(3, Nastaveni.Instance.PocetZpravVLogu);
 
@@ -81,7 +83,7 @@ namespace KonvertorProAvv.Tests
 			UserControlVyberVlaku vyber = new UserControlVyberVlaku();
 			vyber.OnZmenaNacteniDat(true);
 
-			using (new Dialogy()
+			using (Dialogy dialogy = new Dialogy()
 				.Odpovez("FormZadaniPrefixu", f => { Pomocnik.Ovladac<TextBox>(f, "textBoxMaska").Text = "51*1"; Pomocnik.Stiskni(f, "buttonOk"); })
 				.Odpovez("FormZadaniPrefixu", f => { Pomocnik.Ovladac<TextBox>(f, "textBoxMaska").Text = "5**1"; Pomocnik.Stiskni(f, "buttonOk"); })
 				.Odpovez("FormZadaniPrefixu", f => { Pomocnik.Ovladac<TextBox>(f, "textBoxMaska").Text = "51*"; Pomocnik.Stiskni(f, "buttonOk"); }))
@@ -94,6 +96,7 @@ namespace KonvertorProAvv.Tests
 
 				Pomocnik.Klik(vyber, "CheckBoxVyberPrefixClick");
 				Assert.False(vyber.IsVybranyNejakyVlak());
+				Assert.True(dialogy.Formulare.OfType<FormZadaniPrefixu>().All(f => f.IsDisposed));
 			}
 		}
 	}

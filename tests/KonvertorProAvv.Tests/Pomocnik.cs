@@ -156,6 +156,7 @@ namespace KonvertorProAvv.Tests
 		private readonly HashSet<Form> zodpovezene = new HashSet<Form>();
 		public readonly List<string> Zpravy = new List<string>();
 		public readonly List<string> Otevrene = new List<string>();
+		public readonly List<Form> Formulare = new List<Form>();
 
 		public Dialogy()
 		{
@@ -200,6 +201,7 @@ namespace KonvertorProAvv.Tests
 				zodpovezene.Add(f);
 				string typ = f.GetType().Name;
 				Otevrene.Add(typ);
+				Formulare.Add(f);
 				int i = odpovedi.FindIndex(o => o.Key == typ);
 				Action<Form> akce;
 				if (i > -1)

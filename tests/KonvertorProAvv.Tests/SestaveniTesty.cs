@@ -82,6 +82,7 @@ namespace KonvertorProAvv.Tests
 			{
 				Pomocnik.Klik(okno, "ButtonSestavClick");
 				Assert.Equal(2, dialogy.Otevrene.Count(d => d == "FormChybaSestaveniVlaku"));
+				Assert.True(dialogy.Formulare.OfType<FormChybaSestaveniVlaku>().All(f => f.IsDisposed));
 			}
 			string log = Logovani.Instance.ToString();
 			Assert.Contains("Uživatel ignoroval chybu sestavení vlaku:", log);
