@@ -153,10 +153,9 @@ namespace KonvertorProAvv.Tests
 	{
 		private readonly Timer casovac = new Timer();
 		private readonly List<KeyValuePair<string, Action<Form>>> odpovedi = new List<KeyValuePair<string, Action<Form>>>();
-		private readonly HashSet<Form> zodpovezene = new HashSet<Form>();
 		public readonly List<string> Zpravy = new List<string>();
-		public readonly List<string> Otevrene = new List<string>();
 		public readonly List<Form> Formulare = new List<Form>();
+		public IEnumerable<string> Otevrene => Formulare.Select(f => f.GetType().Name);
 
 		public Dialogy()
 		{
@@ -196,11 +195,9 @@ namespace KonvertorProAvv.Tests
 		{
 			foreach (Form f in Application.OpenForms.Cast<Form>().ToList())
 			{
-				if (!f.Modal || !f.Visible || zodpovezene.Contains(f))
+				if (!f.Modal || !f.Visible || Formulare.Contains(f))
 					continue;
-				zodpovezene.Add(f);
 				string typ = f.GetType().Name;
-				Otevrene.Add(typ);
 				Formulare.Add(f);
 				int i = odpovedi.FindIndex(o => o.Key == typ);
 				Action<Form> akce;
